@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+
+namespace SOLTEBEX
+{
+    /// <summary>
+    /// Description and GUID are set in the constructor, so they are in place for the host as soon
+    /// as the instance exists.
+    /// </summary>
+    public class ScaleInfo : ScaleMain
+    {
+        public ScaleInfo()
+        {
+           
+            SetDescription("MITEZA-SW Serie");
+            SetGUID("2859C175E4B4437A992CD6904AE13497");
+        }
+        public override object[] ParseData(List<string> _RawMemory)
+        {
+            object[] ret = new object[3];
+
+            List<double> scalemeasures = new List<double>();
+            List<DateTime> timestamps = new List<DateTime>(); //TIMESTAMP
+            List<string> units = new List<string>();//MEASURE UNIT
+
+            for (int a = 0; a < _RawMemory.Count; a++)
+            {
+                // Reads the first character, so an empty line throws IndexOutOfRangeException
+                // outside any try block and ParseData fails.
+                if (_RawMemory[a][0] == 'S') //stable
+                {
+                   
+
+                    
+                    
+                    
+                   
+
+                    try
+                    {
+
+                        // The last two characters are taken as the unit; the number sits between a
+                        // 6-character prefix and that unit.
+                        string _FinalMeasurementUnit = _RawMemory[a].Remove(0, _RawMemory[a].Length - 2);
+                        string _FinalMeasurementData = _RawMemory[a].Remove(0, 6);
+                        _FinalMeasurementData = _FinalMeasurementData.Remove(_FinalMeasurementData.Length - 2, 2);
+
+                        double _KilogrammaGrosso = ConvertFromString(_FinalMeasurementData);
+                        scalemeasures.Add(_KilogrammaGrosso);
+
+                        units.Add(_FinalMeasurementUnit);
+                        // The timestamp is the time of parsing, not the time of weighing.
+                        timestamps.Add(DateTime.Now);
+                    }
+                    catch { }
+                }
+                else //moving
+                {
+                    // One value is parsed for each 'G' in the line, so a line with two 'G'
+                    // characters adds the same reading twice.
+                    for (int c = 0; c < _RawMemory[a].Length; c++)
+                    {
+                        if (_RawMemory[a][c] == 'G')
+                        {                        
+                            // Lines too short or with no number are skipped, and nothing is added
+                            // to any of the three lists, so they keep equal lengths.
+                            try
+                            {
+                                string _FinalMeasurementUnit = _RawMemory[a].Remove(0, _RawMemory[a].Length - 2);
+                                // A moving line has a 7-character prefix, one more than a stable
+                                // line.
+                                string _FinalMeasurementData = _RawMemory[a].Remove(0, 7);
+                                _FinalMeasurementData = _FinalMeasurementData.Remove(_FinalMeasurementData.Length - 2, 2);
+
+                                double _KilogrammaGrosso = ConvertFromString(_FinalMeasurementData);
+                                scalemeasures.Add(_KilogrammaGrosso);
+
+                                units.Add(_FinalMeasurementUnit);
+                                timestamps.Add(DateTime.Now);
+                            }
+                            catch { }
+                        }
+                    }
+                }
+
+            }
+
+
+
+
+            // Clears the caller's list once it has been parsed, so the same readings are not
+            // returned twice.
+            _RawMemory.Clear();
+
+
+            ret[0] = scalemeasures;
+            ret[1] = timestamps;
+            ret[2] = units;
+            return ret;
+            
+            
+        }
+
+        public override bool GeneralCanZero() { return true; }
+        public override bool GeneralCanTare() { return true; }
+        public override bool GeneralCanPrint() { return true; }
+
+        public override string GetZeroRequest() { return "Z"; }
+        public override string GetTareRequest() { return "T"; }
+        public override string GetPrintRequest() { return "P"; }
+
+
+    }
+}

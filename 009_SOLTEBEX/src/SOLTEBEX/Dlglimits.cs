@@ -1,0 +1,168 @@
+using System;
+using System.Runtime;
+using System.Windows.Forms;
+using MITEZA_APPLICATION_BASE_CLASSES_001;
+using MITEZA_DIALOG_001;
+using MITEZA_EXCEPTION_HANDLING_BASE_CLASSE_001;
+using MITEZA_GDI_OBJECTS_001;
+using MITEZA_HTML_OBJECT_001;
+using MITEZA_VISA_001;
+using MITEZA_WEB_001;
+
+namespace SOLTEBEX {
+	public class dlgLimits : MITEZA_Dialog {
+		private System.Windows.Forms.Label label2 = null;
+		private System.Windows.Forms.Label label1 = null;
+		private System.Windows.Forms.PictureBox pb_take = null;
+		private System.Windows.Forms.Label label5 = null;
+		private System.Windows.Forms.TextBox tb_from = null;
+		private System.Windows.Forms.Panel pnBackGround = null;
+		private System.Windows.Forms.Label l_limits = null;
+		private System.Windows.Forms.PictureBox pbTop = null;
+		private System.Windows.Forms.PictureBox pictureBox4 = null;
+		private System.Windows.Forms.TextBox tb_to = null;
+		private System.Windows.Forms.Label label4 = null;
+		private System.Windows.Forms.PictureBox pictureBox3 = null;
+		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel2 = null;
+		private System.Windows.Forms.Label label3 = null;
+	    
+		#region Properties
+		/// <summary>
+		/// Both limits start at 0.0 and change only when Ok passes checkInput.
+		/// </summary>
+		public double high { get; set; } = 0.0;
+		public double low { get; set; } = 0.0;
+
+		String unit;
+
+		#endregion
+
+		public dlgLimits(String unit)
+		{
+			//
+			// The InitializeComponent() call is required for Windows Forms designer support.
+			//
+			InitializeComponent();
+
+		    this.unit = unit;
+		}
+
+		public override string getLocalResourceString(string s, string sLocation)
+		{
+		    // The listed help keys for label4, pb_take and pbTop resolve to an empty string; other
+		    // keys fall through to the base lookup.
+		    switch (s)
+		    {
+		        case "DlgLimits-label4-message":
+		        case "DlgLimits-label4-rectangle":
+		        case "DlgLimits-label4-helpLocation":
+		        case "DlgLimits-label4-title":
+		        case "DlgLimits-pb_take-message":
+		        case "DlgLimits-pb_take-rectangle":
+		        case "DlgLimits-pb_take-helpLocation":
+		        case "DlgLimits-pb_take-title":
+		        case "DlgLimits-pbTop-message":
+		        case "DlgLimits-pbTop-rectangle":
+		        case "DlgLimits-pbTop-helpLocation":
+		        case "DlgLimits-pbTop-title":
+		            // nothing here
+		            break;
+
+		        default:
+		            return base.getLocalResourceString(s, sLocation);
+
+		    }
+		    return "";
+		}
+
+		// refresh all texts
+		public void refreshLanguage()
+		{
+			getTextFromLiterals();
+			firstEntry = true;
+		}
+
+
+
+		/// <summary>
+		/// Call this before showing the dialog to put the current limits into the text boxes.
+		/// ToString and TryParse both use the current culture, so the shown text parses back the
+		/// same way.
+		/// </summary>
+		public void setData()
+		{
+		    tb_from.Text = low.ToString();
+		    tb_to.Text = high.ToString();
+		}
+		/// <summary>
+		/// Both boxes must parse before either limit is stored, so a bad entry never leaves one
+		/// limit updated and the other stale. Nothing requires low to be below high; for example,
+		/// from 5 and to 2 are accepted as they are.
+		/// </summary>
+		bool checkInput()
+		{
+		    double h, l;
+		    if (     double.TryParse(tb_from.Text, out l) == true
+		          && double.TryParse(tb_to.Text,   out h) == true)
+
+		    {
+		        high = h;
+		        low = l;
+		        return true;
+		    }
+		    // The dialog stays open here because the caller breaks without Close, so the user can
+		    // correct the entry.
+		    DialogResult = DialogResult.Cancel;
+		    return false;
+		}
+
+
+		// take event
+		public override void take()
+		{
+		    base.take();
+		    switch (takeString)
+			{
+				case "Cancel":
+				    // Cancel leaves high and low as they were before the dialog opened.
+				    DialogResult = DialogResult.Cancel;
+					Close();
+					break;
+				case "Ok":
+		            // On a parse failure the switch ends without closing, and resetTake still
+		            // runs.
+		            if (checkInput () == false)
+		                break;
+				    DialogResult = DialogResult.OK;
+					Close ();
+					break;
+			}
+			resetTake ();
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Component Designer generated code
+		void InitializeComponent()
+		{
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(dlgLimits));
+			this.components =  new System.ComponentModel.Container();
+			
+			// 
+			// dlgLimits
+			// 
+			this.BackColor = helpClass.getColor(92,115,127);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,133 @@
+using System.Runtime;
+using System.Windows.Forms;
+using MITEZA_APPLICATION_BASE_CLASSES_001;
+using MITEZA_DIALOG_001;
+using MITEZA_EXCEPTION_HANDLING_BASE_CLASSE_001;
+using MITEZA_GDI_OBJECTS_001;
+using MITEZA_HTML_OBJECT_001;
+using MITEZA_VISA_001;
+using MITEZA_WEB_001;
+
+namespace SOLTEBEX {
+	public class dlgSave : MITEZA_Dialog {
+		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1 = null;
+		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel4 = null;
+		private System.Windows.Forms.CheckBox cb_Settings = null;
+		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3 = null;
+		private System.Windows.Forms.Label L_cb_Data = null;
+		private System.Windows.Forms.CheckBox cb_Data = null;
+		private System.Windows.Forms.Label label4 = null;
+		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel5 = null;
+		private System.Windows.Forms.Panel panel1 = null;
+		private System.Windows.Forms.PictureBox pictureBox1 = null;
+		private System.Windows.Forms.Label L_settings = null;
+		private System.Windows.Forms.Label label1 = null;
+	    
+		#region Component Designer generated code
+		/// <summary>
+		/// Reads the checkbox each time it is called rather than a stored copy, so the value
+		/// follows the current check state.
+		/// </summary>
+		public bool settings => cb_Settings.Checked == true;
+		public bool data => cb_Data.Checked == true;
+
+		#region constructor
+		/// <summary>
+		/// s and d set the initial check states, so the dialog opens showing the caller's current
+		/// choice for settings and data.
+		/// </summary>
+		public dlgSave(bool s, bool d) {
+			//
+			// The InitializeComponent() call is required for Windows Forms designer support.
+			//
+			InitializeComponent();
+		    cb_Settings.Checked = s;
+            cb_Data.Checked = d;
+		}
+
+		public override string getLocalResourceString (string s, string sLocation)
+		{
+			// The listed help keys for L_settings and L_cb_Data resolve to an empty string; all
+			// others are handed to the base lookup.
+			switch (s)
+			{
+				case "DlgSave-L_settings-message":
+				case "DlgSave-L_settings-rectangle":
+				case "DlgSave-L_settings-helpLocation":
+				case "DlgSave-L_settings-title":
+				case "DlgSave-L_cb_Data-message":
+				case "DlgSave-L_cb_Data-rectangle":
+				case "DlgSave-L_cb_Data-helpLocation":
+				case "DlgSave-L_cb_Data-title":
+					// nothing here
+					break;
+					
+				default: 
+					return base.getLocalResourceString (s , sLocation);
+			}
+			return "";
+		}
+
+		// refresh routines
+		public void refreshLanguage()
+		{
+			getTextFromLiterals();
+			firstEntry = true;
+		}
+
+		#endregion
+
+
+		#endregion
+		#region Component Designer generated code
+		// ********** Picture click
+		public override void take () {
+			// base.take() sets takeString, which the switch below reads, so it must run first.
+			base.take ();
+			switch (takeString)
+			{
+				case "Cancel":
+					DialogResult = DialogResult.Cancel;
+					Close();
+					break;
+				
+				case "Ok":
+					// The caller reads settings and data only after OK; on Cancel the check states
+					// carry no meaning.
+					DialogResult = DialogResult.OK;
+					Close();
+					break;
+			}
+			// Runs for every takeString, including ones not handled above, so a stale value cannot
+			// fire a second time.
+			resetTake ();
+		}
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		void InitializeComponent()
+		{
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(dlgSave));
+			this.components =  new System.ComponentModel.Container();
+			
+			// 
+			// dlgSave
+			// 
+			this.BackColor = helpClass.getColor(92,115,127);
+		}
+		#endregion
+	}
+}
