@@ -15,7 +15,7 @@ namespace SOLTEBEX
             SetDescription("MITEZA-SW Serie");
             SetGUID("2859C175E4B4437A992CD6904AE13497");
         }
-        public override object[] ParseData(List<string> _RawMemory)
+        public override object[] _74DEEE3589B443DB867ECEAB28501D01(List<string> _RawMemory)
         {
             object[] ret = new object[3];
 

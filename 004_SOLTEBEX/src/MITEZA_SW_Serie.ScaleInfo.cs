@@ -36,12 +36,12 @@ namespace SOLTEBEX
             }
         }
 
-        public string GetDescription()
+        public string _B15731220C7A4FBE934812E35E2A0A12()
         {
             return description;
         }
 
-        public string GetGUID()
+        public string _366000CFEF1C480AA45705B717805CC1()
         {
             return _guid;
         }
@@ -64,7 +64,7 @@ namespace SOLTEBEX
         /// </summary>
         /// <param name="data"></param>
         /// <returns>object array wich contains (List&lt;double&gt;) +  (List&lt;DateTime&gt;) + (List&lt;string&gt;) </returns>
-        public virtual object[] ParseData(List<string> data) 
+        public virtual object[] _74DEEE3589B443DB867ECEAB28501D01(List<string> data) 
         {
             // The base gives null rather than an empty result, so a caller must check for null
             // when a scale does not override ParseData.

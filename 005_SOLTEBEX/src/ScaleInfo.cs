@@ -12,7 +12,7 @@ namespace SOLTEBEX
         }
 
         // Data segmentation
-        public override object[] DataSegmentation(List<string> data)
+        public override object[] _74DEEE3589B443DB867ECEAB28501D01(List<string> data)
         {
             // Slot 0 holds the values, slot 1 the timestamps and slot 2 the units; the three lists
             // stay index-aligned because all are added together after a successful parse.

@@ -22,11 +22,11 @@ namespace SOLTEBEX {
 			}
 		}
 
-		public string get_Name() {
+		public string _B15731220C7A4FBE934812E35E2A0A12() {
 			return ModelName;
 		}
 
-		public string get_DriverID() {
+		public string _366000CFEF1C480AA45705B717805CC1() {
 			return DriverID;
 		}
 
@@ -42,7 +42,7 @@ namespace SOLTEBEX {
 		/// Base hooks do nothing: segmentation returns null, status checks return false and command
 		/// methods return null, so a driver overrides only the features its scale has.
 		/// </summary>
-		public virtual object[] DataSegmentation(List<string> data)
+		public virtual object[] _74DEEE3589B443DB867ECEAB28501D01(List<string> data)
 		{
 			return null;
 		}

@@ -13,7 +13,7 @@ namespace SOLTEBEX
             this.SetComId("E312AD322DAE4D4894CD2EB4BBADAD04"); //ComID of this indicator (used for system)
         }
 
-        public override object[] ReceiveProtocol(List<string> lines)
+        public override object[] _74DEEE3589B443DB867ECEAB28501D01(List<string> lines)
         {
             object[] data = new object[3];
             List<double> weights = new List<double>();

@@ -34,12 +34,12 @@ namespace SOLTEBEX
             }
         } //Return useable double when the weight value is received              
         public string Name;//Name        
-        public string GetName()
+        public string _B15731220C7A4FBE934812E35E2A0A12()
         {
             return this.Name;
         }//Name (public)      
         private string comId;//ComID               
-        public string GetComId()
+        public string _366000CFEF1C480AA45705B717805CC1()
         {
             return comId;
         } //ComID (public)
@@ -56,7 +56,7 @@ namespace SOLTEBEX
         /// <summary>
         /// Answers null unless a model overrides it, so callers must handle a null result.
         /// </summary>
-        public virtual object[] ReceiveProtocol(List<string> data)
+        public virtual object[] _74DEEE3589B443DB867ECEAB28501D01(List<string> data)
         {
             return null;
         } //Receive Protocol String  

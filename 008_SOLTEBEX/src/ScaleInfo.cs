@@ -12,7 +12,7 @@ namespace SOLTEBEX
             SetId("2439E118F9FA4AA7AB9D1CE5F5418D38");
         }
 
-        public override object[] ParseData(List<string> data)
+        public override object[] _74DEEE3589B443DB867ECEAB28501D01(List<string> data)
         {
             object[] array = new object[3];
             List<double> list = new List<double>();

@@ -28,12 +28,12 @@ namespace SOLTEBEX
             }
         }
 
-        public string GetName()
+        public string _B15731220C7A4FBE934812E35E2A0A12()
         {
             return name;
         }
 
-        public string GetId()
+        public string _366000CFEF1C480AA45705B717805CC1()
         {
             return id;
         }
@@ -51,7 +51,7 @@ namespace SOLTEBEX
         /// <summary>
         /// The base has no parser and returns null; derived scales return their own result.
         /// </summary>
-        public virtual object[] ParseData(List<string> data)
+        public virtual object[] _74DEEE3589B443DB867ECEAB28501D01(List<string> data)
         {
             return null;
         }

@@ -10,7 +10,7 @@ namespace LateBinding
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static object CallMethod(object target, object methodName, object[] arguments = null)
         {
-            return null;
+            return target.GetType().GetMethod(methodName.ToString()).Invoke(target, arguments);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

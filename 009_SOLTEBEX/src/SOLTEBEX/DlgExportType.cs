@@ -1,14 +1,8 @@
 using System;
 using System.Runtime;
 using System.Windows.Forms;
-using MITEZA_APPLICATION_BASE_CLASSES_001;
 using MITEZA_DIALOG_001;
-using MITEZA_EXCEPTION_HANDLING_BASE_CLASSE_001;
 using MITEZA_GDI_OBJECTS_001;
-using MITEZA_HTML_OBJECT_001;
-using SOLTEBEX.LIB;
-using MITEZA_VISA_001;
-using MITEZA_WEB_001;
 
 namespace SOLTEBEX
 {
@@ -88,9 +82,9 @@ namespace SOLTEBEX
 					break;
 				
 				case "Ok":
-                    // Any state other than radioButton1 checked gives Grace, including neither
-                    // button checked.
-                    Export = radioButton1.Checked == true ? SOLTEBEX.ExportType.Gnuplot : SOLTEBEX.ExportType.Grace;
+                    // Any state other than radioButton1 checked gives all records, including
+                    // neither button checked.
+                    Export = radioButton1.Checked == true ? SOLTEBEX.ExportType.SELECTED_RECORDS : SOLTEBEX.ExportType.ALL_RECORDS;
                     this.DialogResult = DialogResult.OK;
                     Close();
 					break;
@@ -116,10 +110,58 @@ namespace SOLTEBEX
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(DlgExportType));
 			this.components =  new System.ComponentModel.Container();
-			
+			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			this.pictureBox2 = new System.Windows.Forms.PictureBox();
+			this.pictureBox3 = new System.Windows.Forms.PictureBox();
+			this.panel1 = new System.Windows.Forms.Panel();
+			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+			this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
+			this.radioButton1 = new System.Windows.Forms.RadioButton();
+			this.radioButton2 = new System.Windows.Forms.RadioButton();
+			this.L_bt_OK = new System.Windows.Forms.Label();
+			this.L_bt_Cancel = new System.Windows.Forms.Label();
+			// 
+			// radioButton1, radioButton2
+			// 
+			this.radioButton1.Name = "radioButton1";
+			this.radioButton1.Text = "selected records";
+			this.radioButton1.AutoSize = true;
+			this.radioButton1.Checked = true;
+			this.radioButton1.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+			this.radioButton2.Name = "radioButton2";
+			this.radioButton2.Text = "all records";
+			this.radioButton2.AutoSize = true;
+			this.radioButton2.CheckedChanged += new System.EventHandler(this.radioButton_CheckedChanged);
+			this.tableLayoutPanel1.AutoSize = true;
+			this.tableLayoutPanel1.Controls.Add(this.radioButton1, 0, 0);
+			this.tableLayoutPanel1.Controls.Add(this.radioButton2, 0, 1);
+			// 
+			// L_bt_OK, L_bt_Cancel
+			// 
+			this.L_bt_OK.Name = "L_bt_OK";
+			this.L_bt_OK.Text = "OK";
+			this.L_bt_OK.Tag = "Ok";
+			this.L_bt_Cancel.Name = "L_bt_Cancel";
+			this.L_bt_Cancel.Text = "Cancel";
+			this.L_bt_Cancel.Tag = "Cancel";
+			this.tableLayoutPanel2.AutoSize = true;
+			this.tableLayoutPanel2.Controls.Add(this.L_bt_OK, 0, 0);
+			this.tableLayoutPanel2.Controls.Add(this.L_bt_Cancel, 1, 0);
+			this.tableLayoutPanel2.Controls.Add(this.pictureBox2, 2, 0);
+			this.tableLayoutPanel2.Controls.Add(this.pictureBox3, 3, 0);
+			this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panel1.Controls.Add(this.tableLayoutPanel1);
+			this.panel1.Controls.Add(this.tableLayoutPanel2);
+			this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Top;
+			this.pictureBox1.Height = 8;
 			// 
 			// DlgExportType
 			// 
+			this.Controls.Add(this.panel1);
+			this.Controls.Add(this.pictureBox1);
+			this.Text = "Export";
 			this.BackColor = helpClass.getColor(92,115,127);
 		}
 	}

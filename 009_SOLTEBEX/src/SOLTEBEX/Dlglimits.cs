@@ -1,13 +1,8 @@
 using System;
 using System.Runtime;
 using System.Windows.Forms;
-using MITEZA_APPLICATION_BASE_CLASSES_001;
 using MITEZA_DIALOG_001;
-using MITEZA_EXCEPTION_HANDLING_BASE_CLASSE_001;
 using MITEZA_GDI_OBJECTS_001;
-using MITEZA_HTML_OBJECT_001;
-using MITEZA_VISA_001;
-using MITEZA_WEB_001;
 
 namespace SOLTEBEX {
 	public class dlgLimits : MITEZA_Dialog {
@@ -157,10 +152,59 @@ namespace SOLTEBEX {
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(dlgLimits));
 			this.components =  new System.ComponentModel.Container();
-			
+			this.pnBackGround = new System.Windows.Forms.Panel();
+			this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
+			this.l_limits = new System.Windows.Forms.Label();
+			this.label1 = new System.Windows.Forms.Label();
+			this.label2 = new System.Windows.Forms.Label();
+			this.label3 = new System.Windows.Forms.Label();
+			this.label4 = new System.Windows.Forms.Label();
+			this.label5 = new System.Windows.Forms.Label();
+			this.tb_from = new System.Windows.Forms.TextBox();
+			this.tb_to = new System.Windows.Forms.TextBox();
+			this.pb_take = new System.Windows.Forms.PictureBox();
+			this.pbTop = new System.Windows.Forms.PictureBox();
+			this.pictureBox3 = new System.Windows.Forms.PictureBox();
+			this.pictureBox4 = new System.Windows.Forms.PictureBox();
+			// 
+			// labels and inputs: from / to, OK (label3) and Cancel (label4)
+			// 
+			this.l_limits.Text = "limits";
+			this.label1.Text = "from";
+			this.label2.Text = "to";
+			this.tb_from.Name = "tb_from";
+			this.tb_to.Name = "tb_to";
+			this.label3.Name = "label3";
+			this.label3.Text = "OK";
+			this.label3.Tag = "Ok";
+			this.label4.Name = "label4";
+			this.label4.Text = "Cancel";
+			this.label4.Tag = "Cancel";
+			this.pb_take.Name = "pb_take";
+			this.pb_take.Tag = "Ok";
+			this.tableLayoutPanel2.AutoSize = true;
+			this.tableLayoutPanel2.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tableLayoutPanel2.Controls.Add(this.l_limits, 0, 0);
+			this.tableLayoutPanel2.Controls.Add(this.label5, 1, 0);
+			this.tableLayoutPanel2.Controls.Add(this.label1, 0, 1);
+			this.tableLayoutPanel2.Controls.Add(this.tb_from, 1, 1);
+			this.tableLayoutPanel2.Controls.Add(this.label2, 0, 2);
+			this.tableLayoutPanel2.Controls.Add(this.tb_to, 1, 2);
+			this.tableLayoutPanel2.Controls.Add(this.label3, 0, 3);
+			this.tableLayoutPanel2.Controls.Add(this.label4, 1, 3);
+			this.tableLayoutPanel2.Controls.Add(this.pb_take, 0, 4);
+			this.tableLayoutPanel2.Controls.Add(this.pictureBox3, 1, 4);
+			this.tableLayoutPanel2.Controls.Add(this.pictureBox4, 2, 4);
+			this.pnBackGround.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.pnBackGround.Controls.Add(this.tableLayoutPanel2);
+			this.pbTop.Dock = System.Windows.Forms.DockStyle.Top;
+			this.pbTop.Height = 8;
 			// 
 			// dlgLimits
 			// 
+			this.Controls.Add(this.pnBackGround);
+			this.Controls.Add(this.pbTop);
+			this.Text = "Limits";
 			this.BackColor = helpClass.getColor(92,115,127);
 		}
 		#endregion

@@ -65,10 +65,12 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
+                dataReceivedHandler += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
+                dataReceivedHandler -= value;
             }
         }
 
@@ -78,15 +80,17 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
+                connectionStatusChangedHandler += value;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
+                connectionStatusChangedHandler -= value;
             }
         }
 
         /// <summary>returns a object you can use to lock your code to make sure that onlyone send (from you) method runs at same time</summary>
-        public object SyncLock { [MethodImpl(MethodImplOptions.NoInlining)] get { return default(object); } }
+        public object SyncLock { [MethodImpl(MethodImplOptions.NoInlining)] get { return syncLock; } }
 
         /// <summary>Gets / sets the Text encoding.</summary>
         public Encoding DataEncoding
@@ -94,11 +98,12 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(Encoding);
+                return encoding;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                encoding = value;
             }
         }
 
@@ -111,11 +116,17 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(EventDrivenTCPClient.ConnectionStatus);
+                return connectionState;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                bool changed = connectionState != value;
+                connectionState = value;
+                if (changed && connectionStatusChangedHandler != null)
+                {
+                    connectionStatusChangedHandler(this, value);
+                }
             }
         }
 
@@ -124,11 +135,12 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return true;
+                return autoReconnect;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                autoReconnect = value;
             }
         }
 
@@ -137,11 +149,12 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return reconnectInterval;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                reconnectInterval = value;
             }
         }
 
@@ -151,6 +164,19 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         public EventDrivenTCPClient(IPAddress ip, int port, bool autoreconnect = true)
         {
+            this.ip = ip;
+            this.port = port;
+            this.autoReconnect = autoreconnect;
+            this.reconnectInterval = 2000;
+            this.connectTimeoutTimer.AutoReset = false;
+            this.connectTimeoutTimer.Interval = 5000;
+            this.connectTimeoutTimer.Elapsed += ConnectTimeoutElapsed;
+            this.receiveTimeoutTimer.AutoReset = false;
+            this.receiveTimeoutTimer.Interval = 60000;
+            this.receiveTimeoutTimer.Elapsed += ReceiveTimeoutElapsed;
+            this.sendTimeoutTimer.AutoReset = false;
+            this.sendTimeoutTimer.Interval = 5000;
+            this.sendTimeoutTimer.Elapsed += SendTimeoutElapsed;
         }
 
         /// <summary>
@@ -160,26 +186,57 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ConnectTimeoutElapsed(object sender, ElapsedEventArgs e)
         {
+            lock (syncLock)
+            {
+                if (connectionState != EventDrivenTCPClient.ConnectionStatus.Connecting)
+                {
+                    return;
+                }
+                ConnectionState = EventDrivenTCPClient.ConnectionStatus.ConnectFail_Timeout;
+                client.Close();
+                StartReconnect();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReceiveTimeoutElapsed(object sender, ElapsedEventArgs e)
         {
+            lock (syncLock)
+            {
+                if (connectionState == EventDrivenTCPClient.ConnectionStatus.Connected)
+                {
+                    ConnectionState = EventDrivenTCPClient.ConnectionStatus.ReceiveFail_Timeout;
+                }
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SendTimeoutElapsed(object sender, ElapsedEventArgs e)
         {
+            lock (syncLock)
+            {
+                ConnectionState = EventDrivenTCPClient.ConnectionStatus.SendFail_Timeout;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void StopTimers()
         {
+            connectTimeoutTimer.Stop();
+            receiveTimeoutTimer.Stop();
+            sendTimeoutTimer.Stop();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartReconnect()
         {
+            if (!autoReconnect)
+            {
+                return;
+            }
+            ConnectionState = EventDrivenTCPClient.ConnectionStatus.AutoReconnecting;
+            Action wait = () => System.Threading.Thread.Sleep(reconnectInterval);
+            wait.BeginInvoke(ReconnectCallback, wait);
         }
 
         /// <summary>
@@ -191,7 +248,7 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(IPAddress);
+                return ip;
             }
         }
 
@@ -203,7 +260,7 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return port;
             }
         }
 
@@ -212,11 +269,12 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return (int)receiveTimeoutTimer.Interval;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                receiveTimeoutTimer.Interval = value;
             }
         }
 
@@ -225,11 +283,12 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return (int)sendTimeoutTimer.Interval;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                sendTimeoutTimer.Interval = value;
             }
         }
 
@@ -238,11 +297,12 @@ namespace SOLTEBEX
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(int);
+                return (int)connectTimeoutTimer.Interval;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                connectTimeoutTimer.Interval = value;
             }
         }
 
@@ -250,12 +310,32 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Connect()
         {
+            lock (syncLock)
+            {
+                if (connectionState == EventDrivenTCPClient.ConnectionStatus.Connected || connectionState == EventDrivenTCPClient.ConnectionStatus.Connecting)
+                {
+                    return;
+                }
+                ConnectionState = EventDrivenTCPClient.ConnectionStatus.Connecting;
+                client = new TcpClient(AddressFamily.InterNetwork) { NoDelay = true };
+                connectTimeoutTimer.Start();
+                client.BeginConnect(ip, port, ConnectCallback, client);
+            }
         }
 
         /// <summary>Disconnects the Client.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Disconnect()
         {
+            lock (syncLock)
+            {
+                StopTimers();
+                ConnectionState = EventDrivenTCPClient.ConnectionStatus.DisconnectedByUser;
+                if (client != null && client.Connected)
+                {
+                    client.Client.BeginDisconnect(false, DisconnectCallback, client);
+                }
+            }
         }
 
         /// <summary>Sends the specified text to the connected host.</summary>
@@ -263,6 +343,17 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Send(string data)
         {
+            lock (syncLock)
+            {
+                if (client == null || !client.Connected)
+                {
+                    ConnectionState = EventDrivenTCPClient.ConnectionStatus.SendFail_NotConnected;
+                    return;
+                }
+                byte[] bytes = encoding.GetBytes(data);
+                sendTimeoutTimer.Start();
+                client.Client.BeginSend(bytes, 0, bytes.Length, SocketFlags.None, SendStringCallback, client);
+            }
         }
 
         /// <summary>
@@ -272,6 +363,16 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Send(byte[] data)
         {
+            lock (syncLock)
+            {
+                if (client == null || !client.Connected)
+                {
+                    ConnectionState = EventDrivenTCPClient.ConnectionStatus.SendFail_NotConnected;
+                    return;
+                }
+                sendTimeoutTimer.Start();
+                client.Client.BeginSend(data, 0, data.Length, SocketFlags.None, SendCallback, client);
+            }
         }
 
         /// <summary>
@@ -280,6 +381,18 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
+            lock (syncLock)
+            {
+                autoReconnect = false;
+                StopTimers();
+                if (client != null)
+                {
+                    client.Close();
+                }
+                connectTimeoutTimer.Dispose();
+                receiveTimeoutTimer.Dispose();
+                sendTimeoutTimer.Dispose();
+            }
         }
 
         /// <summary>
@@ -290,21 +403,66 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BeginReceive()
         {
+            receiveTimeoutTimer.Start();
+            client.Client.BeginReceive(dataBuffer, 0, dataBuffer.Length, SocketFlags.None, ReceiveCallback, client);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ConnectCallback(IAsyncResult ar)
         {
+            lock (syncLock)
+            {
+                connectTimeoutTimer.Stop();
+                TcpClient c = (TcpClient)ar.AsyncState;
+                try
+                {
+                    c.EndConnect(ar);
+                }
+                catch (Exception)
+                {
+                    // refused, or closed by the connect timeout, which has set its state
+                    if (c == client && connectionState == EventDrivenTCPClient.ConnectionStatus.Connecting)
+                    {
+                        ConnectionState = EventDrivenTCPClient.ConnectionStatus.Error;
+                        StartReconnect();
+                    }
+                    return;
+                }
+                if (c != client || connectionState != EventDrivenTCPClient.ConnectionStatus.Connecting)
+                {
+                    c.Close();
+                    return;
+                }
+                ConnectionState = EventDrivenTCPClient.ConnectionStatus.Connected;
+                BeginReceive();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DisconnectCallback(IAsyncResult ar)
         {
+            TcpClient c = (TcpClient)ar.AsyncState;
+            try
+            {
+                c.Client.EndDisconnect(ar);
+            }
+            catch (Exception)
+            {
+            }
+            c.Close();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReconnectCallback(IAsyncResult ar)
         {
+            ((Action)ar.AsyncState).EndInvoke(ar);
+            lock (syncLock)
+            {
+                if (autoReconnect && connectionState == EventDrivenTCPClient.ConnectionStatus.AutoReconnecting)
+                {
+                    Connect();
+                }
+            }
         }
 
         /// <summary>
@@ -314,16 +472,52 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReceiveCallback(IAsyncResult ar)
         {
+            lock (syncLock)
+            {
+                TcpClient c = (TcpClient)ar.AsyncState;
+                int read = 0;
+                try
+                {
+                    read = c.Client.EndReceive(ar);
+                }
+                catch (Exception)
+                {
+                }
+                if (c != client || connectionState == EventDrivenTCPClient.ConnectionStatus.DisconnectedByUser)
+                {
+                    return;
+                }
+                receiveTimeoutTimer.Stop();
+                if (read == 0)
+                {
+                    StopTimers();
+                    c.Close();
+                    ConnectionState = EventDrivenTCPClient.ConnectionStatus.DisconnectedByHost;
+                    StartReconnect();
+                    return;
+                }
+                if (connectionState == EventDrivenTCPClient.ConnectionStatus.ReceiveFail_Timeout)
+                {
+                    ConnectionState = EventDrivenTCPClient.ConnectionStatus.Connected;
+                }
+                if (dataReceivedHandler != null)
+                {
+                    dataReceivedHandler(this, encoding.GetString(dataBuffer, 0, read));
+                }
+                BeginReceive();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SendCallback(IAsyncResult ar)
         {
+            WriteCallback(ar);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SendStringCallback(IAsyncResult ar)
         {
+            WriteCallback(ar);
         }
 
         /// <summary>
@@ -333,12 +527,28 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void WriteCallback(IAsyncResult ar)
         {
+            lock (syncLock)
+            {
+                try
+                {
+                    ((TcpClient)ar.AsyncState).Client.EndSend(ar);
+                    sendTimeoutTimer.Stop();
+                }
+                catch (Exception)
+                {
+                    // the connection went away; the receive side reports it
+                }
+            }
         }
 
         /// <summary>
         /// The numbers are explicit, so a stored or compared value keeps its meaning. Add new
         /// states at the end instead of renumbering. Values 6 to 9 tell which step failed and why.
         /// </summary>
+        public delegate void delDataReceived(EventDrivenTCPClient sender, object data);
+
+        public delegate void delConnectionStatusChanged(EventDrivenTCPClient sender, EventDrivenTCPClient.ConnectionStatus status);
+
         public enum ConnectionStatus
         {
             NeverConnected = 0,

@@ -360,6 +360,39 @@ namespace SOLTEBEX
 
             return v;
         }
+
+        /*
+         * Function print to append the values of a session to a file, one line per value in
+         * the order they were measured: number, value, unit and timestamp.
+         * 
+         * @param  ScSession the session
+         * @param  string the file
+         * @param  string the delimiter between the fields
+         * @param  bool true for a decimal comma
+         * @return true if the file was written, if not false!
+        */
+        public bool print(ScSession ss, string filename, string delimiter, bool decimalComma)
+        {
+            try
+            {
+                System.Text.StringBuilder text = new System.Text.StringBuilder();
+                foreach (ScValues v in ss.dupli)
+                {
+                    string value = v.dVal.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    if (decimalComma)
+                    {
+                        value = value.Replace('.', ',');
+                    }
+                    text.Append(v.Number + delimiter + value + delimiter + v.sUnit + delimiter + v.Timestamp.ToString("yyyy-MM-dd HH:mm:ss") + "\r\n");
+                }
+                System.IO.File.AppendAllText(filename, text.ToString());
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
     }
 
     /**

@@ -129,7 +129,7 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetYFormatString(SOLTEBEX.GlobalDecPlaces _dp)
         {
-            return default(string);
+            return "F" + (int)_dp;
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string printDelimiter(SOLTEBEX._Delimiter _delim)
         {
-            return default(string);
+            return Delimiter[(int)_delim];
         }
 
         /// <summary>
@@ -149,7 +149,9 @@ namespace SOLTEBEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string getCurrentPath()
         {
-            return default(string);
+            ExeLocation = soltebex.GlobalPath.HomeDir;
+            System.IO.Directory.SetCurrentDirectory(ExeLocation);
+            return ExeLocation;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

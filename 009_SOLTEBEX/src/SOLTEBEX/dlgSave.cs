@@ -1,12 +1,7 @@
 using System.Runtime;
 using System.Windows.Forms;
-using MITEZA_APPLICATION_BASE_CLASSES_001;
 using MITEZA_DIALOG_001;
-using MITEZA_EXCEPTION_HANDLING_BASE_CLASSE_001;
 using MITEZA_GDI_OBJECTS_001;
-using MITEZA_HTML_OBJECT_001;
-using MITEZA_VISA_001;
-using MITEZA_WEB_001;
 
 namespace SOLTEBEX {
 	public class dlgSave : MITEZA_Dialog {
@@ -122,10 +117,53 @@ namespace SOLTEBEX {
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(dlgSave));
 			this.components =  new System.ComponentModel.Container();
-			
+			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+			this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();
+			this.tableLayoutPanel4 = new System.Windows.Forms.TableLayoutPanel();
+			this.tableLayoutPanel5 = new System.Windows.Forms.TableLayoutPanel();
+			this.cb_Settings = new System.Windows.Forms.CheckBox();
+			this.cb_Data = new System.Windows.Forms.CheckBox();
+			this.L_settings = new System.Windows.Forms.Label();
+			this.L_cb_Data = new System.Windows.Forms.Label();
+			this.label1 = new System.Windows.Forms.Label();
+			this.label4 = new System.Windows.Forms.Label();
+			this.panel1 = new System.Windows.Forms.Panel();
+			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			// 
+			// settings and data, OK (label1) and Cancel (label4)
+			// 
+			this.L_settings.Text = "settings";
+			this.L_cb_Data.Text = "data";
+			this.label1.Name = "label1";
+			this.label1.Text = "OK";
+			this.label1.Tag = "Ok";
+			this.label4.Name = "label4";
+			this.label4.Text = "Cancel";
+			this.label4.Tag = "Cancel";
+			this.tableLayoutPanel3.AutoSize = true;
+			this.tableLayoutPanel3.Controls.Add(this.cb_Settings, 0, 0);
+			this.tableLayoutPanel3.Controls.Add(this.L_settings, 1, 0);
+			this.tableLayoutPanel4.AutoSize = true;
+			this.tableLayoutPanel4.Controls.Add(this.cb_Data, 0, 0);
+			this.tableLayoutPanel4.Controls.Add(this.L_cb_Data, 1, 0);
+			this.tableLayoutPanel5.AutoSize = true;
+			this.tableLayoutPanel5.Controls.Add(this.label1, 0, 0);
+			this.tableLayoutPanel5.Controls.Add(this.label4, 1, 0);
+			this.tableLayoutPanel1.AutoSize = true;
+			this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel3, 0, 0);
+			this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel4, 0, 1);
+			this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel5, 0, 2);
+			this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panel1.Controls.Add(this.tableLayoutPanel1);
+			this.pictureBox1.Dock = System.Windows.Forms.DockStyle.Top;
+			this.pictureBox1.Height = 8;
 			// 
 			// dlgSave
 			// 
+			this.Controls.Add(this.panel1);
+			this.Controls.Add(this.pictureBox1);
+			this.Text = "Save";
 			this.BackColor = helpClass.getColor(92,115,127);
 		}
 		#endregion

@@ -1,8 +1,6 @@
 using System;
-using P_Object;
 using System.Windows.Forms;
 using System.IO;
-using pcf;
 namespace SOLTEBEX
 {
     /// <summary>

@@ -23,7 +23,7 @@ namespace TextValueModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(TText);
+                return text;
             }
         }
 
@@ -32,7 +32,7 @@ namespace TextValueModels
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default(TValue);
+                return value;
             }
         }
 
@@ -40,27 +40,30 @@ namespace TextValueModels
         [DebuggerHidden]
         public LabelValuePair(TText Text, TValue Value)
         {
+            text = Text;
+            value = Value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerHidden]
         public override bool Equals(object value)
         {
-            return true;
+            LabelValuePair<TText, TValue> other = value as LabelValuePair<TText, TValue>;
+            return other != null && Equals(text, other.text) && Equals(this.value, other.value);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerHidden]
         public override int GetHashCode()
         {
-            return default(int);
+            return (text == null ? 0 : text.GetHashCode()) ^ (value == null ? 0 : value.GetHashCode());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerHidden]
         public override string ToString()
         {
-            return default(string);
+            return text == null ? "" : text.ToString();
         }
     }
 }

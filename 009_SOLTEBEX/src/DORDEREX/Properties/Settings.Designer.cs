@@ -14,7 +14,7 @@ namespace DORDEREX.Properties
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return null;
+                return Settings.defaultInstance;
             }
         }
 
