@@ -13,9 +13,17 @@ namespace SOLTEBEX
         [STAThread]
         static void Main()
         {
+            Application.Run(CreateMainWindow());
+        }
+
+        /// <summary>fmMain with one scaleDll per driver DLL in Scales, its Name and Guid from its SOLTEBEX.ScaleInfo.</summary>
+        internal static fmMain CreateMainWindow()
+        {
             string home = SOLTEBEX.getCurrentPath();
             fmMain main = new fmMain();
-            foreach (string path in Directory.GetFiles(Path.Combine(home, "Scales"), "*.dll"))
+            string[] drivers = Directory.GetFiles(Path.Combine(home, "Scales"), "*.dll");
+            Array.Sort(drivers);
+            foreach (string path in drivers)
             {
                 object info = System.Reflection.Assembly.LoadFrom(path).CreateInstance("SOLTEBEX.ScaleInfo");
                 main.scalePaths.Add(new scaleDll
@@ -25,7 +33,7 @@ namespace SOLTEBEX
                     Guid = (string)LateBinder.CallMethod(info, "_366000CFEF1C480AA45705B717805CC1"),
                 });
             }
-            Application.Run(main);
+            return main;
         }
     }
 }
