@@ -329,6 +329,13 @@ namespace SOLTEBEX
             setSessionListColors();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
         private static FlowLayoutPanel flow(string name)
         {
             return new FlowLayoutPanel { Name = name, AutoScroll = true, Dock = DockStyle.Fill };

@@ -125,21 +125,27 @@ namespace SOLTEBEX
             {
                 LabelValuePair<string, scaleDll> pair = new LabelValuePair<string, scaleDll>(dll.Name, dll);
                 scaleMenu.Items.Add(pair.ToString()).Tag = pair;
+                scaleMenu.Items[scaleMenu.Items.Count - 1].Click += (s, e) => selectScale(pair.Value);
             }
-            scaleMenu.ItemClicked += (s, e) =>
-            {
-                if (e.ClickedItem.Tag is LabelValuePair<string, scaleDll>)
-                    selectScale(((LabelValuePair<string, scaleDll>)e.ClickedItem.Tag).Value);
-            };
             scaleMenu.Show(this, new Point(ClientSize.Width / 3, ClientSize.Height / 4));
         }
 
         /// <summary>Mono never raises DataReceived: reads what the open port holds and hands on its complete lines.</summary>
         private void portTimer_Tick(object sender, EventArgs e)
         {
-            if (scScale == null || !spDevice.IsOpen || spDevice.BytesToRead == 0)
+            try
+            {
+                if (scScale == null || !spDevice.IsOpen || spDevice.BytesToRead == 0)
+                    return;
+                portText += spDevice.ReadExisting();
+            }
+            catch (IOException)
+            {
+                // the device went away
+                spDevice.Close();
+                tbMainScaleStatus.Text = "";
                 return;
-            portText += spDevice.ReadExisting();
+            }
             int end;
             while ((end = portText.IndexOf('\n')) >= 0)
             {
