@@ -343,7 +343,7 @@ namespace SOLTEBEX
             int count = this.values_sorted.Count;
 
             double v = 0;
-            for (int iA = 0; iA < count -1; iA++)
+            for (int iA = 0; iA < count; iA++)
             {
                 // When a high limit is set, only readings below it contribute; limitLow is not
                 // checked here.
