@@ -24,6 +24,8 @@ namespace SOLTEBEX.Tests
                 Assert.Equal(5, w.Control<TabControl>("tcSetting").TabPages.Count);
                 Assert.Equal(msg.productNameLong, w.Form.Text);
                 Assert.Equal("new\ntemplate", w.Control<Button>("btTemplateNew").Text);
+                // setButtons ran to its end
+                Assert.Equal("manual", w.Control<Button>("btHelp").Text);
                 Assert.DoesNotContain(Ui.All(w.Form), c => c.Text.StartsWith("error while searching"));
                 Assert.Equal(new[] { "MITEZA-PB N Serie", "MITEZA-BSH Serie", "MITEZA-LS Serie", "MITEZA-SW Serie", "MITEZA-ABT Serie", "MITEZA-DPS 25", "MITEZA-PCS 30", "MITEZA-PS Serie" },
                     w.Form.scalePaths.Select(d => d.Name).ToArray());

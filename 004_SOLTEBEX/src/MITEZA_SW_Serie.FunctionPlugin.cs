@@ -26,7 +26,7 @@ namespace SOLTEBEX
             for (int a = 0; a < _RawMemory.Count; a++)
             {
                 // Reads the first character, so an empty line throws IndexOutOfRangeException
-                // outside any try block and ParseData fails.
+                // outside any try block and the decode method fails.
                 if (_RawMemory[a][0] == 'S') //stable
                 {
                    

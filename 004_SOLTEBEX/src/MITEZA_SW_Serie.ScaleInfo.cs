@@ -67,7 +67,7 @@ namespace SOLTEBEX
         public virtual object[] _74DEEE3589B443DB867ECEAB28501D01(List<string> data) 
         {
             // The base gives null rather than an empty result, so a caller must check for null
-            // when a scale does not override ParseData.
+            // when a scale does not override the decode method.
             return null;
         }
 
