@@ -712,6 +712,7 @@ namespace SOLTEBEX
             btSetEntryState.Click += btSetEntryState_Click;
             btSetNewSession.Click += (s, e) => CreateNewSession();
             btHelp.Click += (s, e) => OpenManual();
+            btClose.Click += (s, e) => Close();
             tsExport.Click += tsExport_Click;
             btSetConfigure.Click += btSetConfigure_Click;
             Load += fmMain_Load;
