@@ -33,13 +33,10 @@ namespace MITEZA_LOCATIONCLASS_001
 
     public static class c_Locale
     {
-        /// <summary>Date and time as text: format 0 the culture's general form, else ISO order; the flags drop the date or the time.</summary>
+        /// <summary>Date and time as text: format 0 the culture's general form, else ISO order.</summary>
         public static string timestampToDateString(DateTime dt, int format, bool timeOnly, bool dateOnly)
         {
-            string f = format == 0 ? "G" : "yyyy-MM-dd HH:mm:ss";
-            if (timeOnly) f = format == 0 ? "T" : "HH:mm:ss";
-            if (dateOnly) f = format == 0 ? "d" : "yyyy-MM-dd";
-            return dt.ToString(f);
+            return dt.ToString(format == 0 ? "G" : "yyyy-MM-dd HH:mm:ss");
         }
     }
 }
