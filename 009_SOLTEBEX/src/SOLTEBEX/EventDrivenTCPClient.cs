@@ -541,14 +541,14 @@ namespace SOLTEBEX
             }
         }
 
-        /// <summary>
-        /// The numbers are explicit, so a stored or compared value keeps its meaning. Add new
-        /// states at the end instead of renumbering. Values 6 to 9 tell which step failed and why.
-        /// </summary>
         public delegate void delDataReceived(EventDrivenTCPClient sender, object data);
 
         public delegate void delConnectionStatusChanged(EventDrivenTCPClient sender, EventDrivenTCPClient.ConnectionStatus status);
 
+        /// <summary>
+        /// The numbers are explicit, so a stored or compared value keeps its meaning. Add new
+        /// states at the end instead of renumbering. Values 6 to 9 tell which step failed and why.
+        /// </summary>
         public enum ConnectionStatus
         {
             NeverConnected = 0,
