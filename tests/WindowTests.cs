@@ -194,7 +194,7 @@ namespace SOLTEBEX.Tests
                 };
                 // a text that is no number keeps the dialog open and the limits as they were
                 bool stayed = false;
-                Ui.Answer(f => { enter(f, "ten", "20"); stayed = f.Visible; Ui.Click(Ui.Find(f, c => c.Name == "label4")); });
+                Ui.Answer(f => { enter(f, "ten", "20"); stayed = f.Visible && f.DialogResult == DialogResult.None; Ui.Click(Ui.Find(f, c => c.Name == "label4")); });
                 Ui.Click(w.Control<Button>("btSetConfigure"));
                 Assert.True(stayed);
                 Assert.Equal(3, gFrame.sc_meas.OkCount);

@@ -105,9 +105,8 @@ namespace SOLTEBEX {
 		        low = l;
 		        return true;
 		    }
-		    // The dialog stays open here because the caller breaks without Close, so the user can
-		    // correct the entry.
-		    DialogResult = DialogResult.Cancel;
+		    // No result is set, so the modal dialog stays open and the user can correct the entry.
+		    DialogResult = DialogResult.None;
 		    return false;
 		}
 
