@@ -39,6 +39,9 @@ namespace SOLTEBEX.Tests
             Assert.Equal(2, s.BadCount);
             Assert.Equal(30, s.Summe);
             Assert.Equal(5, s.Mini);
+            // average and deviation of the accepted readings alone
+            Assert.Equal(15, s.Average);
+            Assert.Equal(Math.Sqrt(50), s.StdAbw, 9);
             // limits changed afterwards count again
             s.limitLow = 0;
             s.calculateStats();
@@ -106,16 +109,16 @@ namespace SOLTEBEX.Tests
             Assert.Equal(1, mathConverter.convertUnit("g", "Oz", 28.3495231), 9);
             Assert.Equal(0.453592, mathConverter.convertUnit("Lb", "Kg", 1), 9);
             Assert.Equal(453.592, mathConverter.convertUnit("Lb", "g", 1), 9);
-            Assert.Equal(2266, mathConverter.convertUnit("Lb", "Ct", 1));
+            Assert.Equal(2267.96, mathConverter.convertUnit("Lb", "Ct", 1), 9);
             Assert.Equal(16, mathConverter.convertUnit("Lb", "Oz", 1));
             Assert.Equal(0.2, mathConverter.convertUnit("Ct", "g", 1), 6);
             Assert.Equal(0.0002, mathConverter.convertUnit("Ct", "Kg", 1), 9);
             Assert.Equal(0.2 / 453.6, mathConverter.convertUnit("Ct", "Lb", 1), 6);
-            Assert.Equal(0.2 / 28, mathConverter.convertUnit("Ct", "Oz", 1), 6);
+            Assert.Equal(0.2 / 28.3495231, mathConverter.convertUnit("Ct", "Oz", 1), 6);
             Assert.Equal(28.3495231, mathConverter.convertUnit("Oz", "g", 1), 9);
             Assert.Equal(0.0283495231, mathConverter.convertUnit("Oz", "Kg", 1), 9);
             Assert.Equal(0.0625, mathConverter.convertUnit("Oz", "Lb", 1));
-            Assert.Equal(140, mathConverter.convertUnit("Oz", "Ct", 1));
+            Assert.Equal(141.7476155, mathConverter.convertUnit("Oz", "Ct", 1), 9);
         }
 
         [Fact]

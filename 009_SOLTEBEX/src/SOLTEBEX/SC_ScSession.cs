@@ -237,6 +237,12 @@ namespace SOLTEBEX
 
             this.anzOk = anzOk;
             this.anzBad = anzBad;
+
+            if (this.values_sorted != null && this.values_sorted.Count > 0)
+            {
+                this.ari = this.calcAri();
+                this.stdabw = this.calcStdAbw(this.ari);
+            }
         }
 
         /*
@@ -325,9 +331,8 @@ namespace SOLTEBEX
         */
         public double calcAri()
         {
-            // Uses sum from the last calculateStats run, so call that first. Divides by the count
-            // of all entries in the sorted list.
-            int count = this.values_sorted.Count;
+            // Uses sum and the accepted count from the last calculateStats run, so call that first.
+            int count = this.anzOk;
             return sum / count;
 
         }
@@ -345,17 +350,17 @@ namespace SOLTEBEX
             double v = 0;
             for (int iA = 0; iA < count; iA++)
             {
-                // When a high limit is set, only readings below it contribute; limitLow is not
-                // checked here.
-                if (this.limitHigh == 0 || this.values_sorted[iA].dVal < this.limitHigh)
+                // Only the readings that countValues accepts contribute.
+                if ((this.limitHigh == 0 || this.values_sorted[iA].dVal <= this.limitHigh)
+                    && (this.limitLow == 0 || this.values_sorted[iA].dVal >= this.limitLow))
                 {
                     double dTemp = this.values_sorted[iA].dVal - ari;
                     dTemp = dTemp * dTemp;
                     v = v + dTemp;
                 }
             }
-            // Divides by count-1, the sample form of the standard deviation.
-            v = v / (count-1);
+            // Divides by the accepted count less one, the sample form of the standard deviation.
+            v = v / (this.anzOk-1);
             v = Math.Sqrt(v);
 
             return v;

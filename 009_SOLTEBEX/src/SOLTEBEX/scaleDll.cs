@@ -163,7 +163,7 @@ namespace SOLTEBEX
                 return -1;
             }
 
-            return lb * 2266.0;
+            return lb * 2267.96;
         }
 
         public static double lbToOz(double lb)
@@ -212,7 +212,7 @@ namespace SOLTEBEX
                 return -1;
             }
 
-            return (ct * 0.2f)/28;
+            return (ct * 0.2f)/28.3495231;
         }
 
         public static double ozToGramm(double oz)
@@ -250,7 +250,7 @@ namespace SOLTEBEX
                 return -1;
             }
 
-            return oz * 140.0;
+            return oz * 141.7476155;
         }
 
         /// <summary>
