@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using Xunit;
 
 namespace SOLTEBEX.Tests
@@ -54,10 +53,12 @@ namespace SOLTEBEX.Tests
             Assert.Equal(new[] { 12.5, 12.5, -1.25 }, r.values.ToArray());
             // a labelled line keeps the space before its unit
             Assert.Equal(new[] { "kg", " kg", "  g" }, r.units.ToArray());
-            // one timestamp per line, read or not
-            Assert.Equal(5, r.times.Count);
+            Assert.Equal(3, r.times.Count);
             Assert.Empty(lines);
-            Assert.Throws<TargetInvocationException>(() => Drivers.Run(driver, new List<string> { "abcdefghijk kg" }));
+            // a 14-character line that is no bare reading is read as a labelled line, or skipped
+            lines = new List<string> { "NET:  11.75 kg", "abcdefghijk kg" };
+            Assert.Equal(new[] { 11.75 }, Drivers.Run(driver, lines).values.ToArray());
+            Assert.Empty(lines);
             Assert.Equal("SL{0}\r\n", Drivers.Call(driver, "_4670ED9BA5BD4C3FAE4E188DFDCDF4CE"));
             Assert.Equal("SH{0}\r\n", Drivers.Call(driver, "_2527B5E6D41D42CC9211066A2851CC60"));
             Assert.Equal(true, Drivers.Call(driver, "_15D9FCA517E64E85AF61FC1ECAA785AF"));
@@ -70,9 +71,8 @@ namespace SOLTEBEX.Tests
                 new List<string> { "ST,GS,  12.50kg", "US,GS, -1.25kg", "US,NT, -1.25kg", "ST,GS,    xxkg" },
                 new[] { 12.5, -1.25 }, new[] { "kg", "kg" });
             object driver = Drivers.Load("004");
-            // one reading per 'G' of a moving line
-            Assert.Equal(2, Drivers.Run(driver, new List<string> { "UG,GS,+ 2.00kg" }).values.Count);
-            Assert.Throws<TargetInvocationException>(() => Drivers.Run(driver, new List<string> { "" }));
+            // a moving line gives one reading, however many 'G' it holds; an empty line none
+            Assert.Equal(new[] { 2.0 }, Drivers.Run(driver, new List<string> { "UG,GS,+ 2.00kg", "" }).values.ToArray());
             Assert.Equal("Z", Drivers.Call(driver, "GetZeroRequest"));
             Assert.Equal("T", Drivers.Call(driver, "GetTareRequest"));
             Assert.Equal(true, Drivers.Call(driver, "GeneralCanPrint"));
@@ -92,7 +92,7 @@ namespace SOLTEBEX.Tests
         public void D6_DPS_reads_WT_lines()
         {
             Check("006", "MITEZA-DPS 25", "E312AD322DAE4D4894CD2EB4BBADAD04",
-                new List<string> { "WT : 12.5kg", "WT : -1,25kg", "ST : 3.0kg", "WT : xxkg" },
+                new List<string> { "WT : 12.5kg", "WT : -1,25kg", "ST : 3.0kg", "WT : xxkg", "WT :" },
                 new[] { 12.5, -1.25 }, new[] { "kg", "kg" });
             Assert.False((bool)Drivers.Call(Drivers.Load("006"), "IsPrinter"));
         }
@@ -103,7 +103,8 @@ namespace SOLTEBEX.Tests
             Check("007", "MITEZA-PCS 30", "9B2904B4B818479FAB9D31F13EA1B737",
                 new List<string> { "ST,GS,  12.5kg", "ST,GS,+0.5g", "ST,GS,OL" },
                 new[] { 12.5, 0.5 }, new[] { "kg", "g" });
-            Assert.Throws<TargetInvocationException>(() => Drivers.Run(Drivers.Load("007"), new List<string> { "ST" }));
+            // a line of fewer than six characters is skipped
+            Assert.Equal(new[] { 1.5 }, Drivers.Run(Drivers.Load("007"), new List<string> { "ST", "ST,GS,1.5kg" }).values.ToArray());
         }
 
         [Fact]

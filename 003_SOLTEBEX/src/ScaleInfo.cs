@@ -20,17 +20,22 @@ namespace SOLTEBEX
             var list3 = new List<string>();
             for (var i = 0; i < data.Count; i++)
             {
-                // A timestamp is added for every input line, including lines that yield no weight.
-                // The timestamp list can therefore be longer than the weight and unit lists.
-                list2.Add(DateTime.Now);
-                // A 14-character line is treated as a bare reading. The last 3 characters are the
-                // unit and the rest is the number. A parse failure here is not caught and
-                // propagates to the caller.
+                // A 14-character line is read as a bare reading first. The last 3 characters are
+                // the unit and the rest is the number. A line whose number does not parse, such as
+                // a short labelled line, is read as a labelled line below.
                 if (data[i].Length == 14)
                 {
-                    list.Add(_C30C2E3256EA4A47B596F602551D026C(data[i].Remove(data[i].Length - 3, 3).Replace(" ", "")));
-                    list3.Add(data[i].Remove(0, data[i].Length - 3).Replace(" ", ""));
-                    continue;
+                    try
+                    {
+                        list.Add(_C30C2E3256EA4A47B596F602551D026C(data[i].Remove(data[i].Length - 3, 3).Replace(" ", "")));
+                        list2.Add(DateTime.Now);
+                        list3.Add(data[i].Remove(0, data[i].Length - 3).Replace(" ", ""));
+                        continue;
+                    }
+                    catch
+                    {
+                        // not a bare reading
+                    }
                 }
 
                 var array = data[i].Split(':');
@@ -45,9 +50,10 @@ namespace SOLTEBEX
                         {
                             if (array[1].Length > 2)
                             {
-                                // The weight is added before the unit. If parsing throws, neither
-                                // is added, so weights and units stay paired.
+                                // The weight is added before its time and unit. If parsing throws,
+                                // none is added, so the three lists stay paired.
                                 list.Add(_C30C2E3256EA4A47B596F602551D026C(array[1].Remove(array[1].Length - 3, 3)));
+                                list2.Add(DateTime.Now);
                                 list3.Add(array[1].Remove(0, array[1].Length - 3));
                             }
                             else

@@ -25,9 +25,8 @@ namespace SOLTEBEX
 
             for (int a = 0; a < _RawMemory.Count; a++)
             {
-                // Reads the first character, so an empty line throws IndexOutOfRangeException
-                // outside any try block and the decode method fails.
-                if (_RawMemory[a][0] == 'S') //stable
+                // An empty line has no first character and is read as a moving line with no 'G'.
+                if (_RawMemory[a].StartsWith("S", StringComparison.Ordinal)) //stable
                 {
                    
 
@@ -56,8 +55,7 @@ namespace SOLTEBEX
                 }
                 else //moving
                 {
-                    // One value is parsed for each 'G' in the line, so a line with two 'G'
-                    // characters adds the same reading twice.
+                    // The first 'G' in the line marks a reading; the line is read once.
                     for (int c = 0; c < _RawMemory[a].Length; c++)
                     {
                         if (_RawMemory[a][c] == 'G')
@@ -79,6 +77,7 @@ namespace SOLTEBEX
                                 timestamps.Add(DateTime.Now);
                             }
                             catch { }
+                            break;
                         }
                     }
                 }

@@ -21,7 +21,7 @@ namespace SOLTEBEX
             List<string> units = new List<string>();
             for (int i = 0; i < lines.Count; i++)
             {
-                if (lines[i].StartsWith("WT :"))
+                if (lines[i].StartsWith("WT :") && lines[i].Length >= 6)
                 {
                     // Drops the four-character "WT :" prefix. The last two characters are the
                     // unit, and everything before them is the number. For example, "WT : 12.5kg"
@@ -29,8 +29,8 @@ namespace SOLTEBEX
                     String message = lines[i].Remove(0, 4);
                     string unit = message.Remove(0, message.Length - 2);
                     double weightkg = 0;
-                    // A message shorter than two characters makes Remove throw. A value that fails
-                    // to parse skips all three lists, so they stay index-aligned.
+                    // The message holds at least two characters, as checked above. A value that
+                    // fails to parse skips all three lists, so they stay index-aligned.
                     if (MITEZA_Globals.ParseDouble(message.Remove(message.Length - 2, 2), ref weightkg))
                     {
                         // Stamps the time of processing, not the time the scale sent the line.

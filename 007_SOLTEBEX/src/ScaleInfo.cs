@@ -89,9 +89,9 @@ namespace SOLTEBEX
             double outNum=0;
             for (i = 0; i < data.Count; i++)
             {
-                // Every line must hold at least six characters, or Remove throws. The first six
-                // are always dropped before parsing.
-                s = data[i].Remove(0, 6); ss = ""; dd = ""; cond = true;
+                // The first six characters are dropped before parsing; a shorter line leaves
+                // nothing to parse.
+                s = data[i].Length < 6 ? "" : data[i].Remove(0, 6); ss = ""; dd = ""; cond = true;
 
 
 

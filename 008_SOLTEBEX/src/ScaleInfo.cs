@@ -25,13 +25,14 @@ namespace SOLTEBEX
                 if (data[i] == "add:   Y" && i + 1 < data.Count)
                 {
                     string text = data[i + 1];
-                    // The value sits between a 4-character prefix and a 4-character unit suffix:
-                    // on a 16-character line it is characters 4 to 11.
-                    string text2 = text.Remove(0, 4);
-                    text2 = text2.Remove(text2.Length - 4, 4).Replace(" ", string.Empty);
-                    string text3 = text.Remove(0, text.Length - 4).Replace(" ", string.Empty);
                     try
                     {
+                        // The value sits between a 4-character prefix and a 4-character unit
+                        // suffix: on a 16-character line it is characters 4 to 11. A line shorter
+                        // than eight characters is skipped.
+                        string text2 = text.Remove(0, 4);
+                        text2 = text2.Remove(text2.Length - 4, 4).Replace(" ", string.Empty);
+                        string text3 = text.Remove(0, text.Length - 4).Replace(" ", string.Empty);
                         list.Add(ParseDouble(text2));
                         // The timestamp and unit are added only after the value parses, so the
                         // three lists stay the same length.
