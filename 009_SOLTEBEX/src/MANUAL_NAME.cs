@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-
 public class MANUAL_NAME
 {
     /// <summary>
@@ -7,9 +5,4 @@ public class MANUAL_NAME
     /// executable's folder.
     /// </summary>
     public const string csManual = ".\\Manual\\man-software-miteza-soft-sc-de-en.pdf";
-
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    public MANUAL_NAME()
-    {
-    }
 }

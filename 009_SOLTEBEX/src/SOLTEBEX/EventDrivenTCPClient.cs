@@ -5,7 +5,6 @@ namespace SOLTEBEX
     using System.Net;
     using System.Net.Sockets;
     using System.Timers;
-    using System.Runtime.CompilerServices;
 
     public partial class EventDrivenTCPClient : IDisposable
     {
@@ -22,9 +21,9 @@ namespace SOLTEBEX
         /// <summary>
         /// Delegate fields kept beside the events of the same types.
         /// </summary>
-        private EventDrivenTCPClient.delDataReceived dataReceivedHandler;
+        private delDataReceived dataReceivedHandler;
 
-        private EventDrivenTCPClient.delConnectionStatusChanged connectionStatusChangedHandler;
+        private delConnectionStatusChanged connectionStatusChangedHandler;
 
         private IPAddress ip;
 
@@ -32,7 +31,7 @@ namespace SOLTEBEX
         /// A new instance starts as NeverConnected, which keeps it apart from one that was
         /// connected and later disconnected.
         /// </summary>
-        private EventDrivenTCPClient.ConnectionStatus connectionState = EventDrivenTCPClient.ConnectionStatus.NeverConnected;
+        private ConnectionStatus connectionState = ConnectionStatus.NeverConnected;
 
         private TcpClient client = null;
 
@@ -60,14 +59,12 @@ namespace SOLTEBEX
         private int reconnectInterval;
 
         /// <summary>You can subscribe for a event that is raised when new data arrived on the connection.</summary>
-        public event EventDrivenTCPClient.delDataReceived DataReceived
+        public event delDataReceived DataReceived
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 dataReceivedHandler += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 dataReceivedHandler -= value;
@@ -75,14 +72,12 @@ namespace SOLTEBEX
         }
 
         /// <summary>You can subscribe for a event that is raised when the connection status changes.</summary>
-        public event EventDrivenTCPClient.delConnectionStatusChanged ConnectionStatusChanged
+        public event delConnectionStatusChanged ConnectionStatusChanged
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
                 connectionStatusChangedHandler += value;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 connectionStatusChangedHandler -= value;
@@ -90,17 +85,15 @@ namespace SOLTEBEX
         }
 
         /// <summary>returns a object you can use to lock your code to make sure that onlyone send (from you) method runs at same time</summary>
-        public object SyncLock { [MethodImpl(MethodImplOptions.NoInlining)] get { return syncLock; } }
+        public object SyncLock { get { return syncLock; } }
 
         /// <summary>Gets / sets the Text encoding.</summary>
         public Encoding DataEncoding
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return encoding;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 encoding = value;
@@ -111,14 +104,12 @@ namespace SOLTEBEX
         /// The setter is private, so only this class changes the state; callers observe it or
         /// subscribe to ConnectionStatusChanged.
         /// </summary>
-        public EventDrivenTCPClient.ConnectionStatus ConnectionState
+        public ConnectionStatus ConnectionState
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return connectionState;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
                 bool changed = connectionState != value;
@@ -132,12 +123,10 @@ namespace SOLTEBEX
 
         public bool AutoReconnect
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return autoReconnect;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 autoReconnect = value;
@@ -146,12 +135,10 @@ namespace SOLTEBEX
 
         public int ReconnectInterval
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return reconnectInterval;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 reconnectInterval = value;
@@ -161,7 +148,6 @@ namespace SOLTEBEX
         /// <summary>
         /// autoreconnect is true when the argument is omitted.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public EventDrivenTCPClient(IPAddress ip, int port, bool autoreconnect = true)
         {
             this.ip = ip;
@@ -183,43 +169,39 @@ namespace SOLTEBEX
         /// Runs on a timer thread, possibly while a socket callback is also running. Shared state
         /// should be changed only under syncLock.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ConnectTimeoutElapsed(object sender, ElapsedEventArgs e)
         {
             lock (syncLock)
             {
-                if (connectionState != EventDrivenTCPClient.ConnectionStatus.Connecting)
+                if (connectionState != ConnectionStatus.Connecting)
                 {
                     return;
                 }
-                ConnectionState = EventDrivenTCPClient.ConnectionStatus.ConnectFail_Timeout;
+                ConnectionState = ConnectionStatus.ConnectFail_Timeout;
                 client.Close();
                 StartReconnect();
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReceiveTimeoutElapsed(object sender, ElapsedEventArgs e)
         {
             lock (syncLock)
             {
-                if (connectionState == EventDrivenTCPClient.ConnectionStatus.Connected)
+                if (connectionState == ConnectionStatus.Connected)
                 {
-                    ConnectionState = EventDrivenTCPClient.ConnectionStatus.ReceiveFail_Timeout;
+                    ConnectionState = ConnectionStatus.ReceiveFail_Timeout;
                 }
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SendTimeoutElapsed(object sender, ElapsedEventArgs e)
         {
             lock (syncLock)
             {
-                ConnectionState = EventDrivenTCPClient.ConnectionStatus.SendFail_Timeout;
+                ConnectionState = ConnectionStatus.SendFail_Timeout;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void StopTimers()
         {
             connectTimeoutTimer.Stop();
@@ -227,14 +209,13 @@ namespace SOLTEBEX
             sendTimeoutTimer.Stop();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void StartReconnect()
         {
             if (!autoReconnect)
             {
                 return;
             }
-            ConnectionState = EventDrivenTCPClient.ConnectionStatus.AutoReconnecting;
+            ConnectionState = ConnectionStatus.AutoReconnecting;
             Action wait = () => System.Threading.Thread.Sleep(reconnectInterval);
             wait.BeginInvoke(ReconnectCallback, wait);
         }
@@ -245,7 +226,6 @@ namespace SOLTEBEX
         public IPAddress IP
         {
             // There is no setter; the address cannot be changed through this property.
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return ip;
@@ -257,7 +237,6 @@ namespace SOLTEBEX
         /// </summary>
         public int Port
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return port;
@@ -266,12 +245,10 @@ namespace SOLTEBEX
 
         public int ReceiveTimeout
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return (int)receiveTimeoutTimer.Interval;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 receiveTimeoutTimer.Interval = value;
@@ -280,12 +257,10 @@ namespace SOLTEBEX
 
         public int SendTimeout
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return (int)sendTimeoutTimer.Interval;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 sendTimeoutTimer.Interval = value;
@@ -294,12 +269,10 @@ namespace SOLTEBEX
 
         public int ConnectTimeout
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return (int)connectTimeoutTimer.Interval;
             }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 connectTimeoutTimer.Interval = value;
@@ -307,16 +280,15 @@ namespace SOLTEBEX
         }
 
         /// <summary>Connect asynchronously using the IP and Port for this instance.</summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Connect()
         {
             lock (syncLock)
             {
-                if (connectionState == EventDrivenTCPClient.ConnectionStatus.Connected || connectionState == EventDrivenTCPClient.ConnectionStatus.Connecting)
+                if (connectionState == ConnectionStatus.Connected || connectionState == ConnectionStatus.Connecting)
                 {
                     return;
                 }
-                ConnectionState = EventDrivenTCPClient.ConnectionStatus.Connecting;
+                ConnectionState = ConnectionStatus.Connecting;
                 client = new TcpClient(AddressFamily.InterNetwork) { NoDelay = true };
                 connectTimeoutTimer.Start();
                 client.BeginConnect(ip, port, ConnectCallback, client);
@@ -324,13 +296,12 @@ namespace SOLTEBEX
         }
 
         /// <summary>Disconnects the Client.</summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Disconnect()
         {
             lock (syncLock)
             {
                 StopTimers();
-                ConnectionState = EventDrivenTCPClient.ConnectionStatus.DisconnectedByUser;
+                ConnectionState = ConnectionStatus.DisconnectedByUser;
                 if (client != null && client.Connected)
                 {
                     client.Client.BeginDisconnect(false, DisconnectCallback, client);
@@ -340,14 +311,13 @@ namespace SOLTEBEX
 
         /// <summary>Sends the specified text to the connected host.</summary>
         /// <param name="data">The text.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Send(string data)
         {
             lock (syncLock)
             {
                 if (client == null || !client.Connected)
                 {
-                    ConnectionState = EventDrivenTCPClient.ConnectionStatus.SendFail_NotConnected;
+                    ConnectionState = ConnectionStatus.SendFail_NotConnected;
                     return;
                 }
                 byte[] bytes = encoding.GetBytes(data);
@@ -360,14 +330,13 @@ namespace SOLTEBEX
         /// Sends the specified data to the connected host.
         /// </summary>
         /// <param name="data">The data.</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Send(byte[] data)
         {
             lock (syncLock)
             {
                 if (client == null || !client.Connected)
                 {
-                    ConnectionState = EventDrivenTCPClient.ConnectionStatus.SendFail_NotConnected;
+                    ConnectionState = ConnectionStatus.SendFail_NotConnected;
                     return;
                 }
                 sendTimeoutTimer.Start();
@@ -378,7 +347,6 @@ namespace SOLTEBEX
         /// <summary>
         /// Disposes the Client and frees resources.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
             lock (syncLock)
@@ -400,14 +368,12 @@ namespace SOLTEBEX
         /// DataReceived or ConnectionStatusChanged subscriber that updates the UI must therefore
         /// marshal to the UI thread.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void BeginReceive()
         {
             receiveTimeoutTimer.Start();
             client.Client.BeginReceive(dataBuffer, 0, dataBuffer.Length, SocketFlags.None, ReceiveCallback, client);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ConnectCallback(IAsyncResult ar)
         {
             lock (syncLock)
@@ -421,24 +387,23 @@ namespace SOLTEBEX
                 catch (Exception)
                 {
                     // refused, or closed by the connect timeout, which has set its state
-                    if (c == client && connectionState == EventDrivenTCPClient.ConnectionStatus.Connecting)
+                    if (c == client && connectionState == ConnectionStatus.Connecting)
                     {
-                        ConnectionState = EventDrivenTCPClient.ConnectionStatus.Error;
+                        ConnectionState = ConnectionStatus.Error;
                         StartReconnect();
                     }
                     return;
                 }
-                if (c != client || connectionState != EventDrivenTCPClient.ConnectionStatus.Connecting)
+                if (c != client || connectionState != ConnectionStatus.Connecting)
                 {
                     c.Close();
                     return;
                 }
-                ConnectionState = EventDrivenTCPClient.ConnectionStatus.Connected;
+                ConnectionState = ConnectionStatus.Connected;
                 BeginReceive();
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DisconnectCallback(IAsyncResult ar)
         {
             TcpClient c = (TcpClient)ar.AsyncState;
@@ -452,13 +417,12 @@ namespace SOLTEBEX
             c.Close();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReconnectCallback(IAsyncResult ar)
         {
             ((Action)ar.AsyncState).EndInvoke(ar);
             lock (syncLock)
             {
-                if (autoReconnect && connectionState == EventDrivenTCPClient.ConnectionStatus.AutoReconnecting)
+                if (autoReconnect && connectionState == ConnectionStatus.AutoReconnecting)
                 {
                     Connect();
                 }
@@ -469,7 +433,6 @@ namespace SOLTEBEX
         /// Called when asynchronous data was received by the client from its host.
         /// </summary>
         /// <param name="ar">the result of the asynchronous operation</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReceiveCallback(IAsyncResult ar)
         {
             lock (syncLock)
@@ -483,7 +446,7 @@ namespace SOLTEBEX
                 catch (Exception)
                 {
                 }
-                if (c != client || connectionState == EventDrivenTCPClient.ConnectionStatus.DisconnectedByUser)
+                if (c != client || connectionState == ConnectionStatus.DisconnectedByUser)
                 {
                     return;
                 }
@@ -492,13 +455,13 @@ namespace SOLTEBEX
                 {
                     StopTimers();
                     c.Close();
-                    ConnectionState = EventDrivenTCPClient.ConnectionStatus.DisconnectedByHost;
+                    ConnectionState = ConnectionStatus.DisconnectedByHost;
                     StartReconnect();
                     return;
                 }
-                if (connectionState == EventDrivenTCPClient.ConnectionStatus.ReceiveFail_Timeout)
+                if (connectionState == ConnectionStatus.ReceiveFail_Timeout)
                 {
-                    ConnectionState = EventDrivenTCPClient.ConnectionStatus.Connected;
+                    ConnectionState = ConnectionStatus.Connected;
                 }
                 if (dataReceivedHandler != null)
                 {
@@ -508,13 +471,11 @@ namespace SOLTEBEX
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SendCallback(IAsyncResult ar)
         {
             WriteCallback(ar);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SendStringCallback(IAsyncResult ar)
         {
             WriteCallback(ar);
@@ -524,7 +485,6 @@ namespace SOLTEBEX
         /// Asynchronusly called when a write operation completes.
         /// </summary>
         /// <param name="ar">the result of the asynchronous operation</param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void WriteCallback(IAsyncResult ar)
         {
             lock (syncLock)
@@ -543,7 +503,7 @@ namespace SOLTEBEX
 
         public delegate void delDataReceived(EventDrivenTCPClient sender, object data);
 
-        public delegate void delConnectionStatusChanged(EventDrivenTCPClient sender, EventDrivenTCPClient.ConnectionStatus status);
+        public delegate void delConnectionStatusChanged(EventDrivenTCPClient sender, ConnectionStatus status);
 
         /// <summary>
         /// The numbers are explicit, so a stored or compared value keeps its meaning. Add new

@@ -1,7 +1,6 @@
 namespace SOLTEBEX
 {
     using System;
-    using System.Runtime.CompilerServices;
     using System.Security.Principal;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
@@ -126,37 +125,29 @@ namespace SOLTEBEX
         /// <summary>
         /// returns YFormat with number of decimal places
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string GetYFormatString(SOLTEBEX.GlobalDecPlaces _dp)
+        public static string GetYFormatString(GlobalDecPlaces decPlaces)
         {
-            return "F" + (int)_dp;
+            return "F" + (int)decPlaces;
         }
 
         /// <summary>
-        /// returns Char of '_delim'
+        /// returns Char of 'delimiter'
         /// </summary>
         /// <returns>string</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string printDelimiter(SOLTEBEX._Delimiter _delim)
+        public static string printDelimiter(_Delimiter delimiter)
         {
-            return Delimiter[(int)_delim];
+            return Delimiter[(int)delimiter];
         }
 
         /// <summary>
         /// returns Current working directory to path of MITEZA-SOFT SC
         /// </summary>
         /// <returns>path to location of MITEZA-SOFT SC</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string getCurrentPath()
         {
             ExeLocation = soltebex.GlobalPath.HomeDir;
             System.IO.Directory.SetCurrentDirectory(ExeLocation);
             return ExeLocation;
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public SOLTEBEX()
-        {
         }
 
         public enum ExportType

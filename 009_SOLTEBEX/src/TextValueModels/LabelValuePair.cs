@@ -1,7 +1,6 @@
 namespace TextValueModels
 {
     using System.Diagnostics;
-    using System.Runtime.CompilerServices;
 
     /// <summary>
     /// Pairs a display text with a value of any type. Both fields are readonly, so a pair cannot
@@ -20,7 +19,6 @@ namespace TextValueModels
 
         public TText Text
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return text;
@@ -29,14 +27,12 @@ namespace TextValueModels
 
         public TValue Value
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return value;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerHidden]
         public LabelValuePair(TText Text, TValue Value)
         {
@@ -44,7 +40,6 @@ namespace TextValueModels
             value = Value;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerHidden]
         public override bool Equals(object value)
         {
@@ -52,14 +47,12 @@ namespace TextValueModels
             return other != null && Equals(text, other.text) && Equals(this.value, other.value);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerHidden]
         public override int GetHashCode()
         {
             return (text == null ? 0 : text.GetHashCode()) ^ (value == null ? 0 : value.GetHashCode());
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerHidden]
         public override string ToString()
         {

@@ -2,7 +2,6 @@ namespace DORDEREX.Properties
 {
     using System.CodeDom.Compiler;
     using System.Configuration;
-    using System.Runtime.CompilerServices;
 
     [GeneratedCode("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "14.0.0.0")]
     internal sealed class Settings : ApplicationSettingsBase
@@ -11,19 +10,12 @@ namespace DORDEREX.Properties
 
         public static Settings Default
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 return Settings.defaultInstance;
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public Settings()
-        {
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
         static Settings()
         {
             Settings.defaultInstance = (Settings)SettingsBase.Synchronized(new Settings());
