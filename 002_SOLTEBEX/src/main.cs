@@ -180,15 +180,15 @@ namespace SOLTEBEX
             object[] result = new object[3];
             List<double> ScaleData = new List<double> ();
             List<DateTime> ScaleDataTime = new List<DateTime> ();
-            List<string> ScaleDataTimeValid = new List<string> ();
+            List<string> ScaleDataUnit = new List<string> ();
             for (int i = 0; i < _2F25F298A2DE4AEFBD041446D3862C0A.Count; i++)
             {
                 // Only lines of 16 or more characters are read. Shorter lines are ignored without
                 // error.
                 if (_2F25F298A2DE4AEFBD041446D3862C0A[i].Length > 15)
                 {
-                    if ((_2F25F298A2DE4AEFBD041446D3862C0A[i][0] == 87) || (_2F25F298A2DE4AEFBD041446D3862C0A[i][0] == 77))
-                    { //'W' or 'M'
+                    if ((_2F25F298A2DE4AEFBD041446D3862C0A[i][0] == 'W') || (_2F25F298A2DE4AEFBD041446D3862C0A[i][0] == 'M'))
+                    {
 					string s =_2F25F298A2DE4AEFBD041446D3862C0A[i];
 					// Drops the two-character prefix, whose first character was checked above to
 					// be 'W' or 'M'. The length check above guarantees at least 14 characters
@@ -200,10 +200,10 @@ namespace SOLTEBEX
 							s = s.Remove(0,1);
 						}
                         //Need replace space
-                        String scaleData1 = s.Remove(s.Length - 5, 5).Replace(" ", string.Empty).Replace('.', ',');
+                        String valueText = s.Remove(s.Length - 5, 5).Replace(" ", string.Empty).Replace('.', ',');
                         // The last five characters hold the unit text. Spaces and CRLF are
                         // stripped, so a unit such as " kg\r\n" becomes "kg".
-                        String scaleData2 = s.Remove(0, s.Length - 5).Replace(" ", string.Empty).Replace("\r\n", string.Empty);
+                        String unitText = s.Remove(0, s.Length - 5).Replace(" ", string.Empty).Replace("\r\n", string.Empty);
                         // A line whose number does not parse is skipped silently. No entry is then
                         // added to any of the three lists, so equal indices in the lists always
                         // refer to the same reading.
@@ -213,9 +213,9 @@ namespace SOLTEBEX
                             // The de-DE culture takes ',' as the decimal separator, which is why
                             // '.' was replaced above. For example, "12.345" becomes "12,345",
                             // which parses to 12.345.
-                            double pars = double.Parse(scaleData1, ci);
-                            ScaleData.Add(pars);
-                            ScaleDataTimeValid.Add(scaleData2);
+                            double value = double.Parse(valueText, ci);
+                            ScaleData.Add(value);
+                            ScaleDataUnit.Add(unitText);
                             // The timestamp is the time of decoding, not of reception. All lines
                             // in one batch get nearly the same time.
                             ScaleDataTime.Add(DateTime.Now);
@@ -239,7 +239,7 @@ namespace SOLTEBEX
             // input order.
             result[0] = ScaleData;
             result[1] = ScaleDataTime;
-            result[2] = ScaleDataTimeValid;
+            result[2] = ScaleDataUnit;
             return result;
 
         }

@@ -14,10 +14,10 @@ namespace SOLTEBEX
         public override object[] _74DEEE3589B443DB867ECEAB28501D01(List<string> data)
         {
             // Slot 0 holds the weights, slot 1 the timestamps and slot 2 the unit strings.
-            var objArray = new object[3];
-            var list = new List<double>();
-            var list2 = new List<DateTime>();
-            var list3 = new List<string>();
+            var result = new object[3];
+            var values = new List<double>();
+            var times = new List<DateTime>();
+            var units = new List<string>();
             for (var i = 0; i < data.Count; i++)
             {
                 // A 14-character line is read as a bare reading first. The last 3 characters are
@@ -27,9 +27,9 @@ namespace SOLTEBEX
                 {
                     try
                     {
-                        list.Add(_C30C2E3256EA4A47B596F602551D026C(data[i].Remove(data[i].Length - 3, 3).Replace(" ", "")));
-                        list2.Add(DateTime.Now);
-                        list3.Add(data[i].Remove(0, data[i].Length - 3).Replace(" ", ""));
+                        values.Add(_C30C2E3256EA4A47B596F602551D026C(data[i].Remove(data[i].Length - 3, 3).Replace(" ", "")));
+                        times.Add(DateTime.Now);
+                        units.Add(data[i].Remove(0, data[i].Length - 3).Replace(" ", ""));
                         continue;
                     }
                     catch
@@ -38,23 +38,23 @@ namespace SOLTEBEX
                     }
                 }
 
-                var array = data[i].Split(':');
-                array[0] = array[0].Replace(" ", string.Empty);
-                if (array.Length > 1)
+                var parts = data[i].Split(':');
+                parts[0] = parts[0].Replace(" ", string.Empty);
+                if (parts.Length > 1)
                 {
                     // Only lines labelled GROSS, RESULT or NET produce a value. Other labelled
                     // lines are skipped.
-                    if (array[0] == "GROSS" || array[0] == "RESULT" || array[0] == "NET")
+                    if (parts[0] == "GROSS" || parts[0] == "RESULT" || parts[0] == "NET")
                     {
                         try
                         {
-                            if (array[1].Length > 2)
+                            if (parts[1].Length > 2)
                             {
                                 // The weight is added before its time and unit. If parsing throws,
                                 // none is added, so the three lists stay paired.
-                                list.Add(_C30C2E3256EA4A47B596F602551D026C(array[1].Remove(array[1].Length - 3, 3)));
-                                list2.Add(DateTime.Now);
-                                list3.Add(array[1].Remove(0, array[1].Length - 3));
+                                values.Add(_C30C2E3256EA4A47B596F602551D026C(parts[1].Remove(parts[1].Length - 3, 3)));
+                                times.Add(DateTime.Now);
+                                units.Add(parts[1].Remove(0, parts[1].Length - 3));
                             }
                             else
                             {
@@ -73,10 +73,10 @@ namespace SOLTEBEX
 
             // This empties the caller's list, so the same lines are never parsed twice.
             data.Clear();
-            objArray[0] = list;
-            objArray[1] = list2;
-            objArray[2] = list3;
-            return objArray;
+            result[0] = values;
+            result[1] = times;
+            result[2] = units;
+            return result;
         }
 
         public override bool _3C7AF341A4D5424A9FCF81193D33B5E8()

@@ -11,7 +11,6 @@ namespace SOLTEBEX
     {
         public ScaleInfo()
         {
-           
             SetDescription("MITEZA-SW Serie");
             SetGUID("2859C175E4B4437A992CD6904AE13497");
         }
@@ -28,24 +27,16 @@ namespace SOLTEBEX
                 // An empty line has no first character and is read as a moving line with no 'G'.
                 if (_RawMemory[a].StartsWith("S", StringComparison.Ordinal)) //stable
                 {
-                   
-
-                    
-                    
-                    
-                   
-
                     try
                     {
-
                         // The last two characters are taken as the unit; the number sits between a
                         // 6-character prefix and that unit.
                         string _FinalMeasurementUnit = _RawMemory[a].Remove(0, _RawMemory[a].Length - 2);
                         string _FinalMeasurementData = _RawMemory[a].Remove(0, 6);
                         _FinalMeasurementData = _FinalMeasurementData.Remove(_FinalMeasurementData.Length - 2, 2);
 
-                        double _KilogrammaGrosso = ConvertFromString(_FinalMeasurementData);
-                        scalemeasures.Add(_KilogrammaGrosso);
+                        double weight = ConvertFromString(_FinalMeasurementData);
+                        scalemeasures.Add(weight);
 
                         units.Add(_FinalMeasurementUnit);
                         // The timestamp is the time of parsing, not the time of weighing.
@@ -59,7 +50,7 @@ namespace SOLTEBEX
                     for (int c = 0; c < _RawMemory[a].Length; c++)
                     {
                         if (_RawMemory[a][c] == 'G')
-                        {                        
+                        {
                             // Lines too short or with no number are skipped, and nothing is added
                             // to any of the three lists, so they keep equal lengths.
                             try
@@ -70,8 +61,8 @@ namespace SOLTEBEX
                                 string _FinalMeasurementData = _RawMemory[a].Remove(0, 7);
                                 _FinalMeasurementData = _FinalMeasurementData.Remove(_FinalMeasurementData.Length - 2, 2);
 
-                                double _KilogrammaGrosso = ConvertFromString(_FinalMeasurementData);
-                                scalemeasures.Add(_KilogrammaGrosso);
+                                double weight = ConvertFromString(_FinalMeasurementData);
+                                scalemeasures.Add(weight);
 
                                 units.Add(_FinalMeasurementUnit);
                                 timestamps.Add(DateTime.Now);
@@ -81,23 +72,16 @@ namespace SOLTEBEX
                         }
                     }
                 }
-
             }
-
-
-
 
             // Clears the caller's list once it has been parsed, so the same readings are not
             // returned twice.
             _RawMemory.Clear();
 
-
             ret[0] = scalemeasures;
             ret[1] = timestamps;
             ret[2] = units;
             return ret;
-            
-            
         }
 
         public override bool GeneralCanZero() { return true; }
@@ -107,7 +91,5 @@ namespace SOLTEBEX
         public override string GetZeroRequest() { return "Z"; }
         public override string GetTareRequest() { return "T"; }
         public override string GetPrintRequest() { return "P"; }
-
-
     }
 }

@@ -16,26 +16,26 @@ namespace SOLTEBEX
         {
             // Slot 0 holds the values, slot 1 the timestamps and slot 2 the units; the three lists
             // stay index-aligned because all are added together after a successful parse.
-            object[] tempObj = new object[3];
-            List<double> tempData = new List<double>();
-            List<DateTime> tempTime = new List<DateTime>();
-            List<string> unit = new List<string>();
+            object[] result = new object[3];
+            List<double> values = new List<double>();
+            List<DateTime> times = new List<DateTime>();
+            List<string> units = new List<string>();
 
             for (int i = 0; i < data.Count; i++)
             {
                 //Punkte replaced 
-                string tempString = data[i].Replace('.', ',');
+                string line = data[i].Replace('.', ',');
 
                 // Erstes Zeichen löschen wenn + vorhanden OHNE TRIM()
                 if (data[i].StartsWith("+"))
                 {
                     // The plus sign is checked on the raw line but removed from the converted
                     // copy, so "+12.5 g" becomes "12,5 g" before digits are extracted.
-                    tempString = tempString.Remove(0, 1);
+                    line = line.Remove(0, 1);
                 }
 
                 // Einheiten entfernen CR LF
-                string res = System.Text.RegularExpressions.Regex.Replace(tempString, "[^0-9,-]", "");
+                string number = System.Text.RegularExpressions.Regex.Replace(line, "[^0-9,-]", "");
 
                 // Kommazahl aus String machen auf Basis der CultureInfo
                 System.Globalization.CultureInfo provider = new System.Globalization.CultureInfo("de");
@@ -44,22 +44,22 @@ namespace SOLTEBEX
                 // silently and add nothing to any list.
                 try
                 {
-                    double weight = double.Parse(res, provider);
+                    double weight = double.Parse(number, provider);
 
                     // Units string generate
-                    string temp = System.Text.RegularExpressions.Regex.Replace(tempString, "[\\d-]", string.Empty);
+                    string unit = System.Text.RegularExpressions.Regex.Replace(line, "[\\d-]", string.Empty);
                     // From "12,5 g" only "g" is left once digits, minus signs, spaces and commas
                     // are gone.
-                    temp = temp.Replace(" ", "").Replace(",", "");
+                    unit = unit.Replace(" ", "").Replace(",", "");
 
                     // Unnötige Units entfernen
-                    temp = temp.Replace("WEIGHT", "").Replace("+", "").Replace("QUANTITY", "").Replace("DENSITY", "").Replace("PERCENTAGE", "").Replace("E", "").Replace("*", "");
+                    unit = unit.Replace("WEIGHT", "").Replace("+", "").Replace("QUANTITY", "").Replace("DENSITY", "").Replace("PERCENTAGE", "").Replace("E", "").Replace("*", "");
 
                     // Hinzufügen
-                    unit.Add(temp);
-                    tempData.Add(weight);
+                    units.Add(unit);
+                    values.Add(weight);
                     // The timestamp is taken when the line is parsed, not when the scale sent it.
-                    tempTime.Add(DateTime.Now);
+                    times.Add(DateTime.Now);
                 }
                 catch
                 {
@@ -71,10 +71,10 @@ namespace SOLTEBEX
             data.Clear();
             // The input list has already been emptied, so the caller's lines are consumed by this
             // call.
-            tempObj[0] = tempData;
-            tempObj[1] = tempTime;
-            tempObj[2] = unit;
-            return tempObj;
+            result[0] = values;
+            result[1] = times;
+            result[2] = units;
+            return result;
         }
     }
 }

@@ -28,15 +28,15 @@ namespace SOLTEBEX
                     // gives "kg" and " 12.5".
                     String message = lines[i].Remove(0, 4);
                     string unit = message.Remove(0, message.Length - 2);
-                    double weightkg = 0;
+                    double weight = 0;
                     // The message holds at least two characters, as checked above. A value that
                     // fails to parse skips all three lists, so they stay index-aligned.
-                    if (MITEZA_Globals.ParseDouble(message.Remove(message.Length - 2, 2), ref weightkg))
+                    if (MITEZA_Globals.ParseDouble(message.Remove(message.Length - 2, 2), ref weight))
                     {
                         // Stamps the time of processing, not the time the scale sent the line.
                         times.Add(DateTime.Now);
                         units.Add(unit);
-                        weights.Add(weightkg);
+                        weights.Add(weight);
                     }                   
                 }
             }

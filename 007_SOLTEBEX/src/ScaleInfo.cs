@@ -84,37 +84,36 @@ namespace SOLTEBEX
             List<DateTime> times = new List<DateTime>();
             List<string> units = new List<string>();
             int i;
-            string s, ss, dd;
-            bool cond;
+            string text, number, unit;
+            bool inNumber;
             double outNum=0;
             for (i = 0; i < data.Count; i++)
             {
                 // The first six characters are dropped before parsing; a shorter line leaves
                 // nothing to parse.
-                s = data[i].Length < 6 ? "" : data[i].Remove(0, 6); ss = ""; dd = ""; cond = true;
+                text = data[i].Length < 6 ? "" : data[i].Remove(0, 6); number = ""; unit = ""; inNumber = true;
 
 
 
 
                 // Text before the first lowercase letter is the number and the rest is the unit,
                 // so "12.5kg" splits into "12.5" and "kg". Later digits stay in the unit.
-                for (int j = 0; j < s.Length; j++)
+                for (int j = 0; j < text.Length; j++)
                 {
-                    if (s[j] >= 'a' && s[j] <= 'z')
-                        cond = false;
-                    if (cond == true)
-                        ss += s[j].ToString();
+                    if (text[j] >= 'a' && text[j] <= 'z')
+                        inNumber = false;
+                    if (inNumber)
+                        number += text[j].ToString();
                     else
-                        dd += s[j].ToString();
+                        unit += text[j].ToString();
                 }
-                MITEZA_Globals.ParseDouble(ss, ref outNum);
                 // A value, its time and its unit are added together, so the three lists stay
                 // index-aligned.
-                if (MITEZA_Globals.ParseDouble(ss, ref outNum))
+                if (MITEZA_Globals.ParseDouble(number, ref outNum))
                 {
                     // The time is when the line is parsed here, not a time taken from the line.
                     times.Add(DateTime.Now);
-                    units.Add(dd);
+                    units.Add(unit);
                     values.Add(outNum);     
                 }
             }
