@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using System.Diagnostics.CodeAnalysis;
 
 namespace SOLTEBEX
 {
@@ -12,9 +11,9 @@ namespace SOLTEBEX
     {
         private int id;
 
-        private IntPtr intPtr;
+        private IntPtr handle;
 
-        private int keyModifier;
+        private int virtualKey;
 
         /**
          * Constructor of KeyHandler to register a hot key.
@@ -25,11 +24,11 @@ namespace SOLTEBEX
         public KeyHandler(Keys key, Form form)
         {
             // The whole Keys value becomes the virtual key; no modifier flags are sent with it.
-            this.keyModifier = (int)key;
+            this.virtualKey = (int)key;
 
             // Reading Handle creates the window handle if needed; hotkey messages are posted to
             // this window.
-            this.intPtr = form.Handle; // get the handle
+            this.handle = form.Handle; // get the handle
             // Unregister releases only this handle and id pair, so both calls must go through the
             // same instance.
             this.id = this.GetHashCode(); // create an id
@@ -43,8 +42,7 @@ namespace SOLTEBEX
         public bool Register()
         {
             // False when the system refuses, for example if the key is already registered.
-            bool registry_success = KeyHandler.RegisterHotKey(this.intPtr, this.id, 0, this.keyModifier); // 0 = no key modifier
-            return registry_success;
+            return KeyHandler.RegisterHotKey(this.handle, this.id, 0, this.virtualKey); // 0 = no key modifier
         }
 
         [DllImport("user32.dll", EntryPoint = "RegisterHotKey")]
@@ -57,8 +55,7 @@ namespace SOLTEBEX
         */
         public bool Unregister()
         {
-            bool registry_success = KeyHandler.UnregisterHotKey(this.intPtr, this.id);
-            return registry_success;
+            return KeyHandler.UnregisterHotKey(this.handle, this.id);
         }
 
         [DllImport("user32.dll", EntryPoint = "UnregisterHotKey")]
