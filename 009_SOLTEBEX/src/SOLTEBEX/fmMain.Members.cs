@@ -19,7 +19,7 @@ namespace SOLTEBEX
     public partial class fmMain
     {
         private bool refLockStartButton;
-        private bool propCutControlCharWhinClosingPort = true;
+        private bool propCutControlCharWhenClosingPort = true;
         private bool propDecimalMarkerKomma = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ",";
         private int propNdec;
         private ScScalePhysicalUnit propPU, propPU_fix;
@@ -28,7 +28,7 @@ namespace SOLTEBEX
         private ScScaleState propState;
         private double propTware;
         private int propUnit;
-        private bool propUpdatePctureBox;
+        private bool propUpdatePictureBox;
 
         /// <summary>The active scale, null until one is chosen.</summary>
         private ScScale scScale;
@@ -99,7 +99,7 @@ namespace SOLTEBEX
         /// <summary>Makes dll the active scale and opens the port with the serial settings.</summary>
         private void selectScale(scaleDll dll)
         {
-            gFrame.Machine_Port_close(spDevice, propCutControlCharWhinClosingPort);
+            gFrame.Machine_Port_close(spDevice, propCutControlCharWhenClosingPort);
             scScale = new ScScale(dll, System.Reflection.Assembly.LoadFrom(dll.Path).CreateInstance("SOLTEBEX.ScaleInfo"), spDevice);
             resetSessionObjects(scScale, gFrame.sc_meas);
             tbMainScale.Text = dll.Name;

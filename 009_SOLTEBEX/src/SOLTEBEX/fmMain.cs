@@ -47,7 +47,7 @@ namespace SOLTEBEX
         {
             // The manual is expected at HomeDir\Help\miteza-soft-sc.pdf. It is opened only if the
             // file exists.
-            if (System.IO.File.Exists(System.IO.Path.Combine(soltebex.GlobalPath.HomeDir + "\\Help", "miteza-soft-sc.pdf")) == true)
+            if (System.IO.File.Exists(System.IO.Path.Combine(soltebex.GlobalPath.HomeDir + "\\Help", "miteza-soft-sc.pdf")))
             {
                 OpenPdf(System.IO.Path.Combine(soltebex.GlobalPath.HomeDir + "\\Help", "miteza-soft-sc.pdf"));
             }
@@ -161,8 +161,7 @@ namespace SOLTEBEX
                 gFrame.sparr = _dicPath;
                 // The sLocation passed in by the caller is never used. Every lookup goes to this
                 // fixed section.
-                string _sLocation = "fmMain_Language_uiLocations";
-                return base.getLocalResourceString(s, _sLocation);
+                return base.getLocalResourceString(s, "fmMain_Language_uiLocations");
             }
             finally
             {
@@ -287,10 +286,9 @@ namespace SOLTEBEX
             soltebex.GlobalSession.termArr[24] = NameSub("11980");//all
             for (int i = 0; i < 24; i++)
             {
-                int _i = i + 1;
                 // The key is "0111" plus the 1-based index padded to two digits. For example, i =
                 // 0 gives "011101", i = 9 gives "011110", and i = 23 gives "011124".
-                soltebex.GlobalSession.termArr[i] = NameSub("0111" + _i.ToString().PadLeft(2,'0'));//month
+                soltebex.GlobalSession.termArr[i] = NameSub("0111" + (i + 1).ToString().PadLeft(2,'0'));//month
             }
             lbSearchFieldTime.Text = NameSub("11876");//date
             tbSearchDate.Text = NameSub("11880");//select all
@@ -786,15 +784,9 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         public override void selectButton(Button btn, bool selectedState)
         {
-            try
-            {
-                // The overload also receives refLockStartButton by reference, so the lock-start
-                // button state is kept across selections.
-                selectButton(btn, selectedState, ref refLockStartButton);
-            }
-            finally
-            {
-            }
+            // The overload also receives refLockStartButton by reference, so the lock-start
+            // button state is kept across selections.
+            selectButton(btn, selectedState, ref refLockStartButton);
         }
 
         /// <summary>
@@ -806,21 +798,15 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         private void markButton(Button d, bool m, ref string n)
         {
-            try
-            {
-                // The button's Tag text is appended to n, so Tag must not be null. For example,
-                // three calls on buttons tagged "1", "0" and "1" leave n as "101".
-                d.BackColor = Color.FromKnownColor(System.Drawing.KnownColor.ControlLight);
-                n += d.Tag.ToString();
+            // The button's Tag text is appended to n, so Tag must not be null. For example,
+            // three calls on buttons tagged "1", "0" and "1" leave n as "101".
+            d.BackColor = Color.FromKnownColor(System.Drawing.KnownColor.ControlLight);
+            n += d.Tag.ToString();
 
-                // A marked button gets a red border 3 pixels wide. An unmarked one gets a black
-                // border 1 pixel wide.
-                d.FlatAppearance.BorderColor = (m ? Color.Red : Color.Black);
-                d.FlatAppearance.BorderSize = (m ? 3 : 1);
-            }
-            finally
-            {
-            }
+            // A marked button gets a red border 3 pixels wide. An unmarked one gets a black
+            // border 1 pixel wide.
+            d.FlatAppearance.BorderColor = (m ? Color.Red : Color.Black);
+            d.FlatAppearance.BorderSize = (m ? 3 : 1);
         }
 #endregion
 
@@ -873,17 +859,11 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         private bool resetSessionObjects(ScScale d, ScSession m)
         {
-            try
-            {
-                //no session objects
-                gFrame.sc_meas = null;
-                gFrame.sc_meas_now = false;
-                gFrame.sc_tara = null;
-                return true;
-            }
-            finally
-            {
-            }
+            //no session objects
+            gFrame.sc_meas = null;
+            gFrame.sc_meas_now = false;
+            gFrame.sc_tara = null;
+            return true;
         }
 
         /// <summary>
@@ -896,44 +876,38 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         private bool setScaleViaPort(ScScale d, ScSession m, string n)
         {
-            try
+            // Without a port object nothing is sent, and the result is false, as if setScale
+            // had failed.
+            if (spDevice == null)
             {
-                // Without a port object nothing is sent, and the result is false, as if setScale
-                // had failed.
-                if (spDevice == null)
-                {
-                    return false;
-                }
+                return false;
+            }
 
-                bool _retVal = false;
-                // A closed port is opened only for this one transfer and closed again afterwards.
-                // An open port is used as is and left open, with no delay. DoEvents lets the form
-                // process pending messages between the port steps.
-                if (!spDevice.IsOpen)
-                {
-                    gFrame.Machine_Port_open(spDevice);
-                    Application.DoEvents();
-                    // The return value is whatever setScale reports. Opening or closing the port
-                    // does not change it.
-                    _retVal = d.setScale(m, n);
-                    // The wait of 300 passed through expandTime comes after setScale and before
-                    // the port closes, so the command is not cut off by the close.
-                    Delay(300.expandTime());
-                    Application.DoEvents();
-                    // Closing applies propCutControlCharWhinClosingPort, which is the same flag
-                    // the rest of the form passes when it closes the port.
-                    gFrame.Machine_Port_close(spDevice, propCutControlCharWhinClosingPort);
-                    Application.DoEvents();
-                }
-                else
-                {
-                    _retVal = d.setScale(m, n);
-                }
-                return _retVal;
-            }
-            finally
+            bool _retVal = false;
+            // A closed port is opened only for this one transfer and closed again afterwards.
+            // An open port is used as is and left open, with no delay. DoEvents lets the form
+            // process pending messages between the port steps.
+            if (!spDevice.IsOpen)
             {
+                gFrame.Machine_Port_open(spDevice);
+                Application.DoEvents();
+                // The return value is whatever setScale reports. Opening or closing the port
+                // does not change it.
+                _retVal = d.setScale(m, n);
+                // The wait of 300 passed through expandTime comes after setScale and before
+                // the port closes, so the command is not cut off by the close.
+                Delay(300.expandTime());
+                Application.DoEvents();
+                // Closing applies propCutControlCharWhenClosingPort, which is the same flag
+                // the rest of the form passes when it closes the port.
+                gFrame.Machine_Port_close(spDevice, propCutControlCharWhenClosingPort);
+                Application.DoEvents();
             }
+            else
+            {
+                _retVal = d.setScale(m, n);
+            }
+            return _retVal;
         }
 
         /// <summary>
@@ -944,46 +918,40 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         private void btSetEntryState_Click(object sender, EventArgs e)
         {
-            try
+            System.Windows.Forms.Button _btn = (System.Windows.Forms.Button)sender;
+            // The handler acts only when the sender is btSetEntryState itself. A sender that
+            // is not a Button throws an InvalidCastException at the cast above, before this
+            // check runs.
+            if (_btn.Name == btSetEntryState.Name)
             {
-                System.Windows.Forms.Button _btn = (System.Windows.Forms.Button)sender;
-                // The handler acts only when the sender is btSetEntryState itself. A sender that
-                // is not a Button throws an InvalidCastException at the cast above, before this
-                // check runs.
-                if (_btn.Name == btSetEntryState.Name)
+                // Choices 1 to 4 all keep state NAWI0632 and differ only in the physical unit.
+                // Any other return value, including a cancelled prompt, changes nothing.
+                switch (new cParRplFieldSystem(this)._getPar(msg.fmMain_message132, true))
                 {
-                    // Choices 1 to 4 all keep state NAWI0632 and differ only in the physical unit.
-                    // Any other return value, including a cancelled prompt, changes nothing.
-                    switch (new cParRplFieldSystem(this)._getPar(msg.fmMain_message132, true))
-                    {
-                        case 1: 
-                            changeScaleState(
-                                ScScaleState.SLC_STAT_NAWI0632, 
-                                ScScalePhysicalUnit.SLC_PU_NRTO);
-                            break;
-                         case 2:
-                            changeScaleState(
-                                ScScaleState.SLC_STAT_NAWI0632, 
-                                ScScalePhysicalUnit.SLC_PU_NTRB);
-                            break;
-                         case 3:
-                            changeScaleState(
-                                ScScaleState.SLC_STAT_NAWI0632, 
-                                ScScalePhysicalUnit.SLC_PU_NRTA);
-                            break;
-                         case 4:
-                            changeScaleState(
-                                ScScaleState.SLC_STAT_NAWI0632, 
-                                ScScalePhysicalUnit.SLC_PU_NRTR);
-                            break;
-                         default:
-                            break;
-                     }
+                    case 1: 
+                        changeScaleState(
+                            ScScaleState.SLC_STAT_NAWI0632, 
+                            ScScalePhysicalUnit.SLC_PU_NRTO);
+                        break;
+                     case 2:
+                        changeScaleState(
+                            ScScaleState.SLC_STAT_NAWI0632, 
+                            ScScalePhysicalUnit.SLC_PU_NTRB);
+                        break;
+                     case 3:
+                        changeScaleState(
+                            ScScaleState.SLC_STAT_NAWI0632, 
+                            ScScalePhysicalUnit.SLC_PU_NRTA);
+                        break;
+                     case 4:
+                        changeScaleState(
+                            ScScaleState.SLC_STAT_NAWI0632, 
+                            ScScalePhysicalUnit.SLC_PU_NRTR);
+                        break;
+                     default:
+                        break;
                  }
-            }
-            finally
-            {
-            }
+             }
         }
 #endregion
 
@@ -998,24 +966,18 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         private void fmMain_KeyDown(object sender, KeyEventArgs e)
         {
-            try
+            // Ctrl combinations are left to other handlers. While drawing mode is on, no key
+            // reaches KeyEventProcess.
+            bool isCtrl =
+                (e.Modifiers & Keys.Control) == Keys.Control;
+            if (isCtrl)
             {
-                // Ctrl combinations are left to other handlers. While drawing mode is on, no key
-                // reaches KeyEventProcess.
-                bool isCtrl =
-                    (e.Modifiers & Keys.Control) == Keys.Control ? true : false;
-                if (isCtrl)
-                {
-                    //external picture or chart maximize
-                    return;
-                }
-                if (!gFrame.sc_drawing_mode)
-                {
-                    KeyEventProcess(e.KeyCode);
-                }
+                //external picture or chart maximize
+                return;
             }
-            finally
+            if (!gFrame.sc_drawing_mode)
             {
+                KeyEventProcess(e.KeyCode);
             }
         }
 
@@ -1027,24 +989,18 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         private void transferP_KeyDown(object sender, KeyEventArgs e)
         {
-            try
+            // This is the same filter as fmMain_KeyDown. The three key handlers must apply
+            // identical rules.
+            bool isCtrl =
+                (e.Modifiers & Keys.Control) == Keys.Control;
+            if (isCtrl)
             {
-                // This is the same filter as fmMain_KeyDown. The three key handlers must apply
-                // identical rules.
-                bool isCtrl =
-                    (e.Modifiers & Keys.Control) == Keys.Control ? true : false;
-                if (isCtrl)
-                {
-                    //external picture or chart maximize
-                    return;
-                }
-                if (!gFrame.sc_drawing_mode)
-                {
-                    KeyEventProcess(e.KeyCode);
-                }
+                //external picture or chart maximize
+                return;
             }
-            finally
+            if (!gFrame.sc_drawing_mode)
             {
+                KeyEventProcess(e.KeyCode);
             }
         }
 
@@ -1056,24 +1012,18 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         private void transferM_KeyDown(object sender, KeyEventArgs e)
         {
-            try
+            // This is the same filter as fmMain_KeyDown. The three key handlers must apply
+            // identical rules.
+            bool isCtrl =
+                (e.Modifiers & Keys.Control) == Keys.Control;
+            if (isCtrl)
             {
-                // This is the same filter as fmMain_KeyDown. The three key handlers must apply
-                // identical rules.
-                bool isCtrl =
-                    (e.Modifiers & Keys.Control) == Keys.Control ? true : false;
-                if (isCtrl)
-                {
-                    //external picture or chart maximize
-                    return;
-                }
-                if (!gFrame.sc_drawing_mode)
-                {
-                    KeyEventProcess(e.KeyCode);
-                }
+                //external picture or chart maximize
+                return;
             }
-            finally
+            if (!gFrame.sc_drawing_mode)
             {
+                KeyEventProcess(e.KeyCode);
             }
         }
         #endregion
@@ -1087,113 +1037,107 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         public void CreateNewSession()
         {
-            try
-            {
-                gFrame.sc_search_now = false;
-                closeChartDataPoint();
+            gFrame.sc_search_now = false;
+            closeChartDataPoint();
 
-                gFrame.sc_data.e_gh30 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataDep0100);
-                gFrame.sc_data.e_gh50 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataCus1001);
-                gFrame.sc_data.e_gh60 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataPlantDom7003);
-                gFrame.sc_data.e_gh61 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataMatDom7001);
-                gFrame.sc_data.e_gh62 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataMatDom7002);
-                gFrame.sc_data.e_gh63 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataPlantDom7004);
-                gFrame.sc_data.e_gh64 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataPlantDom7005);
-                gFrame.sc_data.e_gh80 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataMat100);
-                gFrame.sc_data.e_gh90 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataMsg8002);
-                gFrame.sc_data.e_gh91 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataMsg8003);
-                // An empty stored session id is replaced by mainOb_Session, an underscore and the
-                // next counter value. A prefix "SESSION" with counter 7 gives "SESSION_7". The
-                // auto-increment runs only on this branch, so a stored id uses up no counter
-                // number.
-                if (gFrame.sc_data.e_gh30 == "")
-                {
-                    gFrame.sc_data.e_gh30 = (soltebex.GlobalapVersion.mainOb_Session + "_" + sessionIdCounterAutoInc().ToString());
-                    // The session name is derived only when the id was generated. With a stored
-                    // id, e_gh40 keeps whatever value it already had.
-                    gFrame.sc_data.e_gh40 = sessionIdIndexRemoveDispoRootValue(gFrame.sc_data.e_gh30);
-                }
-                if (gFrame.sc_data.e_gh50 == "")
-                {
-                    // An empty e_gh50 falls back to the value derived from the session id. This
-                    // runs after the id block, so it always sees a non-empty e_gh30.
-                    gFrame.sc_data.e_gh50 = sessionIdIndexRemoveDispoRootValue(gFrame.sc_data.e_gh30);
-                }
-                gFrame.sc_data.e_dt_ts = DateTime.Now;
-                // The first call clears the button selection before the fields are reset. The call
-                // with true near the end runs once the new session data is in place.
-                selectButton(null, false);
-                tbMainScale.Text = NameSub("10742");//NONE
-                tbMainScaleDataValue.Text = "";
-                tbMainScaleMeasured.Text = "";
-                tbMainScaleStatus.Text = "";
-                propTware = 0;
-                propUnit = 100;
-                propNdec = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scDecPlaces);
-                propResolution = new MITEZAProps(this).getDblGlobaldata(GlobalSCVars.scResolution);
-                propState = ScScaleState.SLC_STAT_NAWI0632;
-                propPU = ScScalePhysicalUnit.SLC_PU_NRTO;
-                propPU_fix = ScScalePhysicalUnit.SLC_PU_NRTO;
-                propSend_Measurement_Cancel = false;
-                gFrame.sc_data.e_dt_ts1 = DateTime.Now;
-                gFrame.sc_data.e_ww_brutto = 0;
-                gFrame.sc_data.e_ww_netto = 0;
-                gFrame.sc_data.e_ww_tara = 0;
-                gFrame.sc_data.e_ww_self = 0;
-                // A fresh session starts marked implausible, with all four weights at 0, until a
-                // measurement replaces them.
-                gFrame.sc_data.e_implausible = true;
-                gFrame.sc_status.autoRefresh =
-                    new MITEZAProps(this).getStateGlobaldata(scStateBaseData.autoRefresh);
-                gFrame.sc_status.initding =
-                    new MITEZAProps(this).getStateGlobaldata(scStateBaseData.isInitding);
-                gFrame.sc_status.jumpToThePresent =
-                    new MITEZAProps(this).getStateGlobaldata(scStateBaseData.isRobot);
-                gFrame.sc_status.jumpToThePresentCounter =
-                    new MITEZAProps(this).getIntGlobaldata(scIntBaseData.isRobotCounter);
-                gFrame.sc_status.listAddOnSingleValues =
-                    new MITEZAProps(this).getStateGlobaldata(scStateBaseData.autoListFillWithSingleValues);
-                gFrame.sc_status.specialDisplayFlags =
-                    new MITEZAProps(this).getStateGlobaldata(scStateBaseData.specalDisplayFlags);
-                gFrame.sc_status.monitorTabOrder =
-                    new MITEZAProps(this).getIntGlobaldata(scIntBaseData.monitorTabOrder);
-                // The measurement buffer is cleared with scDefaultPlaces. propNdec above reads
-                // scDecPlaces, so the two can differ.
-                gFrame.sc_data.clearMeasurements(
-                    new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scDefaultPlaces),
-                    new MITEZAProps(this).getDblGlobaldata(GlobalSCVars.scResolution));
-                resetData_afterFinishingBlock((FormElement)gFrame.sc_data, true);
-                // These labels read the prop values set above, so they must stay after that block.
-                lbSetStateValue.Text = ((int)propState).ToString();
-                lbSetSerialValue.Text = soltebex.GlobalSI.sn_string;
-                lbSetScaleCapaValue.Text = propRemoteCapacity.ToString();
-                lbSetFactorValue.Text = propResolution.ToString();
-                lbSetMinValue.Text = propRemoteMin.ToString();
-                ShowPBottomRightLabels();
-                gFrame.sc_subFolder = false;
-                gFrame.sc_tab_refresh = true;
-                // The robot flag and counter were already copied into sc_status above. The session
-                // being created keeps the stored values, and only the store is cleared for later
-                // sessions. Moving these two lines before the copy would change the new session's
-                // behaviour.
-                new MITEZAProps(this).setStateGlobaldata(scStateBaseData.isRobot, false);
-                new MITEZAProps(this).setIntGlobaldata(scIntBaseData.isRobotCounter, 0);
-                selectButton(null, true);
-                processList(false, false);
-                repaintListBox();
-                enableScaleInputFields(this, false, propUpdatePctureBox);
-                callMasterDataSet(0, gFrame.sc_data);
-                // The session fields are pushed to the input strip last, after callMasterDataSet,
-                // using the id, name and count set in this method.
-                txtToStripInputData((int)DataGridViewColumnsInput.SESSION_ID, gFrame.sc_data.e_gh30);
-                txtToStripInputData((int)DataGridViewColumnsInput.SESSION_NAME, gFrame.sc_data.e_gh40);
-                txtToStripInputData((int)DataGridViewColumnsInput.SESSION_COUNT, gFrame.sc_data.e_gh10);
-                // The date text uses the configured date format and the current time, not e_dt_ts.
-                txtToStripInputData((int)DataGridViewColumnsInput.SESSION_TIME, c_Locale.timestampToDateString(DateTime.Now, new MITEZAProps(this).getBinaryGlobaldata(GlobalSCVars.dateFormat), false, false));
-            }
-            finally
+            gFrame.sc_data.e_gh30 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataDep0100);
+            gFrame.sc_data.e_gh50 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataCus1001);
+            gFrame.sc_data.e_gh60 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataPlantDom7003);
+            gFrame.sc_data.e_gh61 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataMatDom7001);
+            gFrame.sc_data.e_gh62 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataMatDom7002);
+            gFrame.sc_data.e_gh63 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataPlantDom7004);
+            gFrame.sc_data.e_gh64 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataPlantDom7005);
+            gFrame.sc_data.e_gh80 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataMat100);
+            gFrame.sc_data.e_gh90 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataMsg8002);
+            gFrame.sc_data.e_gh91 = new MITEZAProps(this).getStringGlobaldata(scButtonBaseData.dataMsg8003);
+            // An empty stored session id is replaced by mainOb_Session, an underscore and the
+            // next counter value. A prefix "SESSION" with counter 7 gives "SESSION_7". The
+            // auto-increment runs only on this branch, so a stored id uses up no counter
+            // number.
+            if (gFrame.sc_data.e_gh30 == "")
             {
+                gFrame.sc_data.e_gh30 = (soltebex.GlobalapVersion.mainOb_Session + "_" + sessionIdCounterAutoInc().ToString());
+                // The session name is derived only when the id was generated. With a stored
+                // id, e_gh40 keeps whatever value it already had.
+                gFrame.sc_data.e_gh40 = sessionIdIndexRemoveDispoRootValue(gFrame.sc_data.e_gh30);
             }
+            if (gFrame.sc_data.e_gh50 == "")
+            {
+                // An empty e_gh50 falls back to the value derived from the session id. This
+                // runs after the id block, so it always sees a non-empty e_gh30.
+                gFrame.sc_data.e_gh50 = sessionIdIndexRemoveDispoRootValue(gFrame.sc_data.e_gh30);
+            }
+            gFrame.sc_data.e_dt_ts = DateTime.Now;
+            // The first call clears the button selection before the fields are reset. The call
+            // with true near the end runs once the new session data is in place.
+            selectButton(null, false);
+            tbMainScale.Text = NameSub("10742");//NONE
+            tbMainScaleDataValue.Text = "";
+            tbMainScaleMeasured.Text = "";
+            tbMainScaleStatus.Text = "";
+            propTware = 0;
+            propUnit = 100;
+            propNdec = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scDecPlaces);
+            propResolution = new MITEZAProps(this).getDblGlobaldata(GlobalSCVars.scResolution);
+            propState = ScScaleState.SLC_STAT_NAWI0632;
+            propPU = ScScalePhysicalUnit.SLC_PU_NRTO;
+            propPU_fix = ScScalePhysicalUnit.SLC_PU_NRTO;
+            propSend_Measurement_Cancel = false;
+            gFrame.sc_data.e_dt_ts1 = DateTime.Now;
+            gFrame.sc_data.e_ww_brutto = 0;
+            gFrame.sc_data.e_ww_netto = 0;
+            gFrame.sc_data.e_ww_tara = 0;
+            gFrame.sc_data.e_ww_self = 0;
+            // A fresh session starts marked implausible, with all four weights at 0, until a
+            // measurement replaces them.
+            gFrame.sc_data.e_implausible = true;
+            gFrame.sc_status.autoRefresh =
+                new MITEZAProps(this).getStateGlobaldata(scStateBaseData.autoRefresh);
+            gFrame.sc_status.initding =
+                new MITEZAProps(this).getStateGlobaldata(scStateBaseData.isInitding);
+            gFrame.sc_status.jumpToThePresent =
+                new MITEZAProps(this).getStateGlobaldata(scStateBaseData.isRobot);
+            gFrame.sc_status.jumpToThePresentCounter =
+                new MITEZAProps(this).getIntGlobaldata(scIntBaseData.isRobotCounter);
+            gFrame.sc_status.listAddOnSingleValues =
+                new MITEZAProps(this).getStateGlobaldata(scStateBaseData.autoListFillWithSingleValues);
+            gFrame.sc_status.specialDisplayFlags =
+                new MITEZAProps(this).getStateGlobaldata(scStateBaseData.specalDisplayFlags);
+            gFrame.sc_status.monitorTabOrder =
+                new MITEZAProps(this).getIntGlobaldata(scIntBaseData.monitorTabOrder);
+            // The measurement buffer is cleared with scDefaultPlaces. propNdec above reads
+            // scDecPlaces, so the two can differ.
+            gFrame.sc_data.clearMeasurements(
+                new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scDefaultPlaces),
+                new MITEZAProps(this).getDblGlobaldata(GlobalSCVars.scResolution));
+            resetData_afterFinishingBlock(gFrame.sc_data, true);
+            // These labels read the prop values set above, so they must stay after that block.
+            lbSetStateValue.Text = ((int)propState).ToString();
+            lbSetSerialValue.Text = soltebex.GlobalSI.sn_string;
+            lbSetScaleCapaValue.Text = propRemoteCapacity.ToString();
+            lbSetFactorValue.Text = propResolution.ToString();
+            lbSetMinValue.Text = propRemoteMin.ToString();
+            ShowPBottomRightLabels();
+            gFrame.sc_subFolder = false;
+            gFrame.sc_tab_refresh = true;
+            // The robot flag and counter were already copied into sc_status above. The session
+            // being created keeps the stored values, and only the store is cleared for later
+            // sessions. Moving these two lines before the copy would change the new session's
+            // behaviour.
+            new MITEZAProps(this).setStateGlobaldata(scStateBaseData.isRobot, false);
+            new MITEZAProps(this).setIntGlobaldata(scIntBaseData.isRobotCounter, 0);
+            selectButton(null, true);
+            processList(false, false);
+            repaintListBox();
+            enableScaleInputFields(this, false, propUpdatePictureBox);
+            callMasterDataSet(0, gFrame.sc_data);
+            // The session fields are pushed to the input strip last, after callMasterDataSet,
+            // using the id, name and count set in this method.
+            txtToStripInputData((int)DataGridViewColumnsInput.SESSION_ID, gFrame.sc_data.e_gh30);
+            txtToStripInputData((int)DataGridViewColumnsInput.SESSION_NAME, gFrame.sc_data.e_gh40);
+            txtToStripInputData((int)DataGridViewColumnsInput.SESSION_COUNT, gFrame.sc_data.e_gh10);
+            // The date text uses the configured date format and the current time, not e_dt_ts.
+            txtToStripInputData((int)DataGridViewColumnsInput.SESSION_TIME, c_Locale.timestampToDateString(DateTime.Now, new MITEZAProps(this).getBinaryGlobaldata(GlobalSCVars.dateFormat), false, false));
         }
 #endregion
 
@@ -1207,109 +1151,103 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         private void panelShift_Click(object sender, EventArgs e)
         {
-            try
+            // Each tab keeps its own 0/1 state in global data and swaps between a pair of
+            // panels. A stored 0 plays the forward shift and stores 1. A stored 1 plays the
+            // reverse shift and stores 0. Any other value plays no animation and stores 1, so
+            // the next click starts the forward shift. For example, 0 becomes 1, 1 becomes 0,
+            // and 5 becomes 1 with nothing moving.
+            if (tcMain.SelectedIndex == 0)
             {
-                // Each tab keeps its own 0/1 state in global data and swaps between a pair of
-                // panels. A stored 0 plays the forward shift and stores 1. A stored 1 plays the
-                // reverse shift and stores 0. Any other value plays no animation and stores 1, so
-                // the next click starts the forward shift. For example, 0 becomes 1, 1 becomes 0,
-                // and 5 becomes 1 with nothing moving.
-                if (tcMain.SelectedIndex == 0)
+                int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIp);
+                if (_tableState == 0)
+                    new clsShift(ref pnTableIpShift0, ref pnTableIpShift1).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
+                if (_tableState == 1)
+                    new clsShift(ref pnTableIpShift1, ref pnTableIpShift0).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
+                new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIp, (_tableState == 1) ? 0 : 1);
+            }
+            else if (tcMain.SelectedIndex == 1)
+            {
+                int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpInput);
+                if (_tableState == 0)
+                    new clsShift(ref pnInputDataShift0, ref pnInputDataShift1).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
+                if (_tableState == 1)
+                    new clsShift(ref pnInputDataShift1, ref pnInputDataShift0).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
+                new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpInput, (_tableState == 1) ? 0 : 1);
+            }
+            else if (tcMain.SelectedIndex == 2)
+            {
+            }
+            else if (tcMain.SelectedIndex == 3)
+            {
+                int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpCom);
+                if (_tableState == 0)
+                    new clsShift(ref pnTableIpCom0, ref pnTableIpCom1).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
+                if (_tableState == 1)
+                    new clsShift(ref pnTableIpCom1, ref pnTableIpCom0).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
+                new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpCom, (_tableState == 1) ? 0 : 1);
+            }
+            else if (tcMain.SelectedIndex == 4)
+            {
+                if (tcSetting.SelectedIndex == 0)
                 {
-                    int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIp);
+                    int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpSetGs);
                     if (_tableState == 0)
-                        new clsShift(ref pnTableIpShift0, ref pnTableIpShift1).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
+                        new clsShift(ref pnSetGS01_i, ref pnSetGS01_o).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
                     if (_tableState == 1)
-                        new clsShift(ref pnTableIpShift1, ref pnTableIpShift0).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
-                    new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIp, (_tableState == 1) ? 0 : 1);
+                        new clsShift(ref pnSetGS01_o, ref pnSetGS01_i).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
+                    new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpSetGs, (_tableState == 1) ? 0 : 1);
                 }
-                else if (tcMain.SelectedIndex == 1)
+                else if (tcSetting.SelectedIndex == 1)
                 {
-                    int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpInput);
+                    int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpSetUs);
                     if (_tableState == 0)
-                        new clsShift(ref pnInputDataShift0, ref pnInputDataShift1).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
+                        new clsShift(ref pnSetUS01_i, ref pnSetUS01_o).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
                     if (_tableState == 1)
-                        new clsShift(ref pnInputDataShift1, ref pnInputDataShift0).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
-                    new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpInput, (_tableState == 1) ? 0 : 1);
+                        new clsShift(ref pnSetUS01_o, ref pnSetUS01_i).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
+                    new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpSetUs, (_tableState == 1) ? 0 : 1);
                 }
-                else if (tcMain.SelectedIndex == 2)
+                else if (tcSetting.SelectedIndex == 2)
                 {
-                }
-                else if (tcMain.SelectedIndex == 3)
-                {
-                    int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpCom);
+                    int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpSetLog);
                     if (_tableState == 0)
-                        new clsShift(ref pnTableIpCom0, ref pnTableIpCom1).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
+                        new clsShift(ref pnTableIpSetLog01, ref pnTableIpSetLog02).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
                     if (_tableState == 1)
-                        new clsShift(ref pnTableIpCom1, ref pnTableIpCom0).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
-                    new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpCom, (_tableState == 1) ? 0 : 1);
+                        new clsShift(ref pnTableIpSetLog02, ref pnTableIpSetLog01).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
+                    new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpSetLog, (_tableState == 1) ? 0 : 1);
                 }
-                else if (tcMain.SelectedIndex == 4)
+                else if (tcSetting.SelectedIndex == 3)
                 {
-                    if (tcSetting.SelectedIndex == 0)
-                    {
-                        int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpSetGs);
-                        if (_tableState == 0)
-                            new clsShift(ref pnSetGS01_i, ref pnSetGS01_o).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
-                        if (_tableState == 1)
-                            new clsShift(ref pnSetGS01_o, ref pnSetGS01_i).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
-                        new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpSetGs, (_tableState == 1) ? 0 : 1);
-                    }
-                    else if (tcSetting.SelectedIndex == 1)
-                    {
-                        int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpSetUs);
-                        if (_tableState == 0)
-                            new clsShift(ref pnSetUS01_i, ref pnSetUS01_o).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
-                        if (_tableState == 1)
-                            new clsShift(ref pnSetUS01_o, ref pnSetUS01_i).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
-                        new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpSetUs, (_tableState == 1) ? 0 : 1);
-                    }
-                    else if (tcSetting.SelectedIndex == 2)
-                    {
-                        int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpSetLog);
-                        if (_tableState == 0)
-                            new clsShift(ref pnTableIpSetLog01, ref pnTableIpSetLog02).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
-                        if (_tableState == 1)
-                            new clsShift(ref pnTableIpSetLog02, ref pnTableIpSetLog01).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
-                        new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpSetLog, (_tableState == 1) ? 0 : 1);
-                    }
-                    else if (tcSetting.SelectedIndex == 3)
-                    {
-                        int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpSetIfm);
-                        if (_tableState == 0)
-                            new clsShift(ref pnSetIf01_i, ref pnSetIf01_o).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
-                        if (_tableState == 1)
-                            new clsShift(ref pnSetIf01_o, ref pnSetIf01_i).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
-                        new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpSetIfm, (_tableState == 1) ? 0 : 1);
-                    }
-                    else
-                    {
-                        // Every sub-tab index from 4 up lands on the review panels.
-                        int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpSetRev);
-                        if (_tableState == 0)
-                            new clsShift(ref pnSetRev01_i, ref pnSetRev01_o).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
-                        if (_tableState == 1)
-                            new clsShift(ref pnSetRev01_o, ref pnSetRev01_i).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
-                        new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpSetRev, (_tableState == 1) ? 0 : 1);
-                    }
-                    // Tab 4 returns here after its sub-tab branch. Only the settings sub-tabs
-                    // decide which panel pair moves.
-                    return;
+                    int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpSetIfm);
+                    if (_tableState == 0)
+                        new clsShift(ref pnSetIf01_i, ref pnSetIf01_o).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
+                    if (_tableState == 1)
+                        new clsShift(ref pnSetIf01_o, ref pnSetIf01_i).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
+                    new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpSetIfm, (_tableState == 1) ? 0 : 1);
                 }
                 else
                 {
-                    // Tab indexes above 4 reuse the state key and panels of tab 0. Clicking there
-                    // therefore also flips what tab 0 will show next.
-                    int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIp);
+                    // Every sub-tab index from 4 up lands on the review panels.
+                    int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIpSetRev);
                     if (_tableState == 0)
-                        new clsShift(ref pnTableIpShift0, ref pnTableIpShift1).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
+                        new clsShift(ref pnSetRev01_i, ref pnSetRev01_o).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
                     if (_tableState == 1)
-                        new clsShift(ref pnTableIpShift1, ref pnTableIpShift0).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
-                    new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIp, (_tableState == 1) ? 0 : 1);
+                        new clsShift(ref pnSetRev01_o, ref pnSetRev01_i).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
+                    new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIpSetRev, (_tableState == 1) ? 0 : 1);
                 }
+                // Tab 4 returns here after its sub-tab branch. Only the settings sub-tabs
+                // decide which panel pair moves.
+                return;
             }
-            finally
+            else
             {
+                // Tab indexes above 4 reuse the state key and panels of tab 0. Clicking there
+                // therefore also flips what tab 0 will show next.
+                int _tableState = new MITEZAProps(this).getIntGlobaldata(GlobalSCVars.scShiftIp);
+                if (_tableState == 0)
+                    new clsShift(ref pnTableIpShift0, ref pnTableIpShift1).Shown(clsShift.Shift.Left, clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right);
+                if (_tableState == 1)
+                    new clsShift(ref pnTableIpShift1, ref pnTableIpShift0).Shown(clsShift.Shift.Left, clsShift.Shift.Right, clsShift.Shift.Right, clsShift.Shift.Left);
+                new MITEZAProps(this).setIntGlobaldata(GlobalSCVars.scShiftIp, (_tableState == 1) ? 0 : 1);
             }
         }
 
@@ -1323,21 +1261,15 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         private void setSessionListColors()
         {
-            try
-            {
-                // Selection and cell colours come from the session-list palette. Header colours
-                // are fixed.
-                grDataList.DefaultCellStyle.SelectionBackColor = new cHtmlPageColor().getSessionListColor(cHtmlPageColor.HtmlPageColor.PREFIX_COLOR_USER_1);
-                grDataList.DefaultCellStyle.SelectionForeColor = Color.White;
+            // Selection and cell colours come from the session-list palette. Header colours
+            // are fixed.
+            grDataList.DefaultCellStyle.SelectionBackColor = new cHtmlPageColor().getSessionListColor(cHtmlPageColor.HtmlPageColor.PREFIX_COLOR_USER_1);
+            grDataList.DefaultCellStyle.SelectionForeColor = Color.White;
 
-                grDataList.DefaultCellStyle.ForeColor = new cHtmlPageColor().getSessionListColor(cHtmlPageColor.HtmlPageColor.PREFIX_COLOR_USER_3);
-                grDataList.DefaultCellStyle.BackColor = new cHtmlPageColor().getSessionListColor(cHtmlPageColor.HtmlPageColor.PREFIX_COLOR_USER_4);
-                grDataList.ColumnHeadersDefaultCellStyle.ForeColor = Color.Tomato;
-                grDataList.ColumnHeadersDefaultCellStyle.BackColor = Color.LightGray;
-            }
-            finally
-            {
-            }
+            grDataList.DefaultCellStyle.ForeColor = new cHtmlPageColor().getSessionListColor(cHtmlPageColor.HtmlPageColor.PREFIX_COLOR_USER_3);
+            grDataList.DefaultCellStyle.BackColor = new cHtmlPageColor().getSessionListColor(cHtmlPageColor.HtmlPageColor.PREFIX_COLOR_USER_4);
+            grDataList.ColumnHeadersDefaultCellStyle.ForeColor = Color.Tomato;
+            grDataList.ColumnHeadersDefaultCellStyle.BackColor = Color.LightGray;
         }
 
         #endregion
@@ -1345,7 +1277,7 @@ namespace SOLTEBEX
 #region export / print binary twain type A and B
 
         /// <summary>
-        /// export excel cvs with settings below
+        /// export excel csv with settings below
         /// </summary>
         /// <param name="ss"></param>
         /// <param name="filename"></param>
@@ -1370,13 +1302,7 @@ namespace SOLTEBEX
         /// <remarks></remarks>
         private void selectDefaultDevice(ScScale d)
         {
-            try
-            {
-                //remove auto-device-selection while change to device model selection
-            }
-            finally
-            {
-            }
+            //remove auto-device-selection while change to device model selection
         }
         #endregion
 
