@@ -1,5 +1,4 @@
 using System;
-using System.Runtime;
 using System.Windows.Forms;
 using MITEZA_DIALOG_001;
 using MITEZA_GDI_OBJECTS_001;
@@ -84,7 +83,7 @@ namespace SOLTEBEX
 				case "Ok":
                     // Any state other than radioButton1 checked gives all records, including
                     // neither button checked.
-                    Export = radioButton1.Checked == true ? SOLTEBEX.ExportType.SELECTED_RECORDS : SOLTEBEX.ExportType.ALL_RECORDS;
+                    Export = radioButton1.Checked ? SOLTEBEX.ExportType.SELECTED_RECORDS : SOLTEBEX.ExportType.ALL_RECORDS;
                     this.DialogResult = DialogResult.OK;
                     Close();
 					break;
@@ -108,7 +107,6 @@ namespace SOLTEBEX
 
 		void InitializeComponent()
 		{
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(DlgExportType));
 			this.components =  new System.ComponentModel.Container();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.pictureBox2 = new System.Windows.Forms.PictureBox();

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime;
 using System.Windows.Forms;
 using MITEZA_DIALOG_001;
 using MITEZA_GDI_OBJECTS_001;
@@ -97,8 +96,8 @@ namespace SOLTEBEX {
 		bool checkInput()
 		{
 		    double h, l;
-		    if (     double.TryParse(tb_from.Text, out l) == true
-		          && double.TryParse(tb_to.Text,   out h) == true)
+		    if (     double.TryParse(tb_from.Text, out l)
+		          && double.TryParse(tb_to.Text,   out h))
 
 		    {
 		        high = h;
@@ -125,7 +124,7 @@ namespace SOLTEBEX {
 				case "Ok":
 		            // On a parse failure the switch ends without closing, and resetTake still
 		            // runs.
-		            if (checkInput () == false)
+		            if (!checkInput ())
 		                break;
 				    DialogResult = DialogResult.OK;
 					Close ();
@@ -149,7 +148,6 @@ namespace SOLTEBEX {
 		#region Component Designer generated code
 		void InitializeComponent()
 		{
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(dlgLimits));
 			this.components =  new System.ComponentModel.Container();
 			this.pnBackGround = new System.Windows.Forms.Panel();
 			this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();

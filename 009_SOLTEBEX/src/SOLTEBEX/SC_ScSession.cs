@@ -332,8 +332,7 @@ namespace SOLTEBEX
         public double calcAri()
         {
             // Uses sum and the accepted count from the last calculateStats run, so call that first.
-            int count = this.anzOk;
-            return sum / count;
+            return sum / this.anzOk;
 
         }
 

@@ -1,4 +1,3 @@
-using System.Runtime;
 using System.Windows.Forms;
 using MITEZA_DIALOG_001;
 using MITEZA_GDI_OBJECTS_001;
@@ -23,8 +22,8 @@ namespace SOLTEBEX {
 		/// Reads the checkbox each time it is called rather than a stored copy, so the value
 		/// follows the current check state.
 		/// </summary>
-		public bool settings => cb_Settings.Checked == true;
-		public bool data => cb_Data.Checked == true;
+		public bool settings => cb_Settings.Checked;
+		public bool data => cb_Data.Checked;
 
 		#region constructor
 		/// <summary>
@@ -115,7 +114,6 @@ namespace SOLTEBEX {
 
 		void InitializeComponent()
 		{
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(dlgSave));
 			this.components =  new System.ComponentModel.Container();
 			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
 			this.tableLayoutPanel3 = new System.Windows.Forms.TableLayoutPanel();

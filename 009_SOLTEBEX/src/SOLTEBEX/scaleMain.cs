@@ -10,7 +10,7 @@ namespace SOLTEBEX
     public abstract class ScaleMain
     {
         public string ScaleCode;
-        private string path;
+        private string serial;
 
         /// <summary>
         /// Null or empty input returns 0.
@@ -27,13 +27,13 @@ namespace SOLTEBEX
                     
                     // Expects a dot-separated number. Any parts after the second are ignored, so
                     // "1.2.3" gives 1.2.
-                    string[] temp = d.Split('.');
+                    string[] parts = d.Split('.');
 
                     // The parts are rejoined with a comma for de-DE parsing. "12.5" becomes
-                    // "12,50", which is 12.5. Input without a dot fails on temp[1].
-                    return Convert.ToDouble(temp[0]+","+ temp[1].PadRight(2, '0'), CultureInfo.GetCultureInfo("de-DE"));
+                    // "12,50", which is 12.5. Input without a dot fails on parts[1].
+                    return Convert.ToDouble(parts[0]+","+ parts[1].PadRight(2, '0'), CultureInfo.GetCultureInfo("de-DE"));
                 }
-                catch (Exception ex) {
+                catch (Exception) {
                     // Any parse failure, including input without a dot, returns -30.
                     return -30;
                 }
@@ -43,15 +43,15 @@ namespace SOLTEBEX
             return this.ScaleCode;
         }
         /// <summary>
-        /// Returns the stored path field, not the value from GetSerialNumber.
+        /// Returns the stored serial field, not the value from GetSerialNumber.
         /// </summary>
         public string ReadSerial()
         {
-            return this.path;
+            return this.serial;
         }
         public void WriteSerial(string s)
         {
-            this.path = s;
+            this.serial = s;
         }
         
         public void WriteCode(string s)
