@@ -1,5 +1,8 @@
 // Stand-in for the maker's MITEZA_GLOBALS_001 library, which can't be had: only the members the project calls.
+using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Windows.Forms;
 
 namespace MITEZA_GLOBALS_001
 {
@@ -17,13 +20,6 @@ namespace MITEZA_GLOBALS_001
             return true;
         }
     }
-}
-
-namespace MITEZA_GLOBALS_001
-{
-    using System;
-    using System.Collections.Generic;
-    using System.Windows.Forms;
 
     /// <summary>Keys of the program's global data.</summary>
     public enum GlobalSCVars { dateFormat, scDecPlaces, scDefaultPlaces, scResolution, scShiftIp, scShiftIpCom, scShiftIpInput, scShiftIpSetGs, scShiftIpSetIfm, scShiftIpSetLog, scShiftIpSetRev, scShiftIpSetUs }

@@ -19,7 +19,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void D1_PB_reads_value_before_unit()
+        public void PB_reads_value_before_unit()
         {
             Check("001", "MITEZA-PB N Serie", "29DD2F0AE95846CE8B0EC67CD62A5ED7",
                 new List<string> { "+12.5 kg", "-0.5 g", "3 lb", "10 N", "kg", "none" },
@@ -34,7 +34,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void D2_BSH_reads_W_and_M_lines_of_sixteen()
+        public void BSH_reads_W_and_M_lines_of_sixteen()
         {
             Check("002", "MITEZA-BSH Serie", "BF590F230D4F48EDB5AA70A6CCB1F7E1",
                 new List<string> { "W +  12.345   kg", "M -   0.500    g", "W + 1.0  kg", "X +  12.345   kg", "W +  xx.xxx   kg" },
@@ -43,7 +43,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void D3_LS_reads_bare_and_labelled_lines()
+        public void LS_reads_bare_and_labelled_lines()
         {
             object driver = Drivers.Load("003");
             Assert.Equal("MITEZA-LS Serie", Drivers.Call(driver, Drivers.Name));
@@ -65,7 +65,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void D4_SW_reads_stable_and_moving_lines()
+        public void SW_reads_stable_and_moving_lines()
         {
             Check("004", "MITEZA-SW Serie", "2859C175E4B4437A992CD6904AE13497",
                 new List<string> { "ST,GS,  12.50kg", "US,GS, -1.25kg", "US,NT, -1.25kg", "ST,GS,    xxkg" },
@@ -80,7 +80,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void D5_ABT_keeps_digits_and_drops_labels_from_units()
+        public void ABT_keeps_digits_and_drops_labels_from_units()
         {
             Check("005", "MITEZA-ABT Serie", "FB31C18906F54C0A8FAFB9A26029873F",
                 new List<string> { "+12.5 g", "-3.2 kg", "QUANTITY 7 PCS", "", "no value" },
@@ -89,7 +89,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void D6_DPS_reads_WT_lines()
+        public void DPS_reads_WT_lines()
         {
             Check("006", "MITEZA-DPS 25", "E312AD322DAE4D4894CD2EB4BBADAD04",
                 new List<string> { "WT : 12.5kg", "WT : -1,25kg", "ST : 3.0kg", "WT : xxkg", "WT :" },
@@ -98,7 +98,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void D7_PCS_splits_at_the_first_lowercase_letter()
+        public void PCS_splits_at_the_first_lowercase_letter()
         {
             Check("007", "MITEZA-PCS 30", "9B2904B4B818479FAB9D31F13EA1B737",
                 new List<string> { "ST,GS,  12.5kg", "ST,GS,+0.5g", "ST,GS,OL" },
@@ -108,7 +108,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void D8_PS_reads_the_line_after_the_marker()
+        public void PS_reads_the_line_after_the_marker()
         {
             Check("008", "MITEZA-PS Serie", "2439E118F9FA4AA7AB9D1CE5F5418D38",
                 new List<string> { "noise", "add:   Y", "GS:    12.50  kg", "add:   Y", "GS:     1.00  kg" },

@@ -14,7 +14,7 @@ namespace SOLTEBEX.Tests
     public class WindowTests
     {
         [Fact]
-        public void P1_start_shows_the_lexicon_captions_and_the_drivers()
+        public void Start_shows_the_lexicon_captions_and_the_drivers()
         {
             using (Window w = new Window())
             {
@@ -53,7 +53,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void P2_F2_menu_makes_the_chosen_driver_the_active_scale()
+        public void F2_menu_makes_the_chosen_driver_the_active_scale()
         {
             using (Window w = new Window())
             {
@@ -69,7 +69,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void P3_measuring_reads_the_scale_port_into_the_current_session()
+        public void Measuring_reads_the_scale_port_into_the_current_session()
         {
             string port = Path.Combine(Path.GetTempPath(), "soltebex-test-scale"), device = port + "-device";
             Process socat = Process.Start("socat", "pty,raw,echo=0,link=" + port + " pty,raw,echo=0,link=" + device);
@@ -104,7 +104,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void P4_new_session_becomes_current_with_its_row()
+        public void New_session_becomes_current_with_its_row()
         {
             using (Window w = new Window())
             {
@@ -139,7 +139,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void P5_export_writes_the_chosen_sessions_to_the_chosen_file()
+        public void Export_writes_the_chosen_sessions_to_the_chosen_file()
         {
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
             using (Window w = new Window())
@@ -180,7 +180,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void P6_limits_become_settings_and_recount_the_session()
+        public void Limits_become_settings_and_recount_the_session()
         {
             using (Window w = new Window())
             {
@@ -212,7 +212,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void P7_closing_after_a_change_saves_settings_and_data()
+        public void Closing_after_a_change_saves_settings_and_data()
         {
             string file = Path.GetTempFileName();
             fmMain form;
@@ -231,7 +231,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void P8_manual_missing_shows_the_error_box()
+        public void Manual_missing_shows_the_error_box()
         {
             using (Window w = new Window())
             {
@@ -243,7 +243,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void P9_factory_state_takes_the_prompts_choice()
+        public void Factory_state_takes_the_prompts_choice()
         {
             using (Window w = new Window())
             {
@@ -259,7 +259,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void P10_panel_click_swaps_the_tabs_panels_and_keeps_the_state()
+        public void Panel_click_swaps_the_tabs_panels_and_keeps_the_state()
         {
             using (Window w = new Window())
             {
@@ -281,7 +281,7 @@ namespace SOLTEBEX.Tests
         }
 
         [Fact]
-        public void P11_keys_reach_the_scale_menu_but_not_with_ctrl()
+        public void Keys_reach_the_scale_menu_but_not_with_ctrl()
         {
             using (Window w = new Window())
             {
