@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Linq;
-using MITEZA_GLOBALS_001;
-using SOLTEBEX;
 
 namespace SOLTEBEX
 {

@@ -1,10 +1,6 @@
 namespace SOLTEBEX
 {
-    using System;
-    using System.Security.Principal;
     using System.Windows.Forms;
-    using System.Windows.Forms.DataVisualization.Charting;
-    using Microsoft.Win32;
 
     public class SOLTEBEX
     {

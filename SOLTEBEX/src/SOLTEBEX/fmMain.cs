@@ -1,20 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-
 using System.Windows.Forms;
-using System.Windows.Forms.DataVisualization.Charting;
 using System.Drawing;
-using System.IO.Ports;
-using System.Runtime.InteropServices;
 using MITEZA_LOCATIONCLASS_001;
 using MITEZA_GLOBALS_001;
 using MITEZA_COMMUNICATION;
 using MITEZA_MAINFORM_MANUAL_002;
 using MITEZA_YN_BOX_001;
-using MITEZA_CB_COMBOBOX_001;
 using MITEZA_WEBBROWSERUC_002;
-using MITEZA_TEXTBOX_001;
 using MITEZA_TABPAGEUC_001;
 
 namespace SOLTEBEX
