@@ -876,7 +876,7 @@ namespace SOLTEBEX
                 return false;
             }
 
-            bool _retVal = false;
+            bool _retVal;
             // A closed port is opened only for this one transfer and closed again afterwards.
             // An open port is used as is and left open, with no delay. DoEvents lets the form
             // process pending messages between the port steps.
