@@ -15,17 +15,17 @@ namespace SOLTEBEX
         /// Private window messages start at WM_USER, so the six below run from 1024 to 1029. New
         /// ones must take the next free number so they do not overlap.
         /// </summary>
-        public const int WM_SEND_REFRESH_DATA = 1024;
+        public const int WM_SEND_REFRESH_DATA = WM_USER;
 
-        public const int WM_SEND_GETDATA = 1025;
+        public const int WM_SEND_GETDATA = WM_USER + 1;
 
-        public const int WM_SEND_ADD_MODUL = 1026;
+        public const int WM_SEND_ADD_MODUL = WM_USER + 2;
 
-        public const int WM_SEND_REFRESH_STRIPS = 1027;
+        public const int WM_SEND_REFRESH_STRIPS = WM_USER + 3;
 
-        public const int WM_SEND_SENDKEYS = 1028;
+        public const int WM_SEND_SENDKEYS = WM_USER + 4;
 
-        public const int WM_SEND_NEW = 1029;
+        public const int WM_SEND_NEW = WM_USER + 5;
 
         public const string PROJECT_GUID = "A0FDA43C6E9E41FB85EDA71F6B172C8D";
 
