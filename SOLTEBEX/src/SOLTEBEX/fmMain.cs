@@ -785,21 +785,21 @@ namespace SOLTEBEX
         /// <summary>
         /// add binary weight to string
         /// </summary>
-        /// <param name="d"></param>
-        /// <param name="m"></param>
-        /// <param name="n"></param>
+        /// <param name="button"></param>
+        /// <param name="marked"></param>
+        /// <param name="binary"></param>
         /// <remarks></remarks>
-        private void markButton(Button d, bool m, ref string n)
+        private void markButton(Button button, bool marked, ref string binary)
         {
-            // The button's Tag text is appended to n, so Tag must not be null. For example,
-            // three calls on buttons tagged "1", "0" and "1" leave n as "101".
-            d.BackColor = Color.FromKnownColor(System.Drawing.KnownColor.ControlLight);
-            n += d.Tag.ToString();
+            // The button's Tag text is appended to binary, so Tag must not be null. For example,
+            // three calls on buttons tagged "1", "0" and "1" leave binary as "101".
+            button.BackColor = Color.FromKnownColor(System.Drawing.KnownColor.ControlLight);
+            binary += button.Tag.ToString();
 
             // A marked button gets a red border 3 pixels wide. An unmarked one gets a black
             // border 1 pixel wide.
-            d.FlatAppearance.BorderColor = (m ? Color.Red : Color.Black);
-            d.FlatAppearance.BorderSize = (m ? 3 : 1);
+            button.FlatAppearance.BorderColor = (marked ? Color.Red : Color.Black);
+            button.FlatAppearance.BorderSize = (marked ? 3 : 1);
         }
 #endregion
 
@@ -821,23 +821,23 @@ namespace SOLTEBEX
         /// <summary>
         /// check mandatory fields
         /// </summary>
-        /// <param name="d">d Ps</param>
-        /// <param name="m">show warning</param>
+        /// <param name="confirmed">fields confirmed</param>
+        /// <param name="showWarning">show warning</param>
         /// <remarks></remarks>
-        private void confirmMandatoryFields(ref bool d, bool m = false)
+        private void confirmMandatoryFields(ref bool confirmed, bool showWarning = false)
         {
             // A flag that is already true returns at once, with no warning. Otherwise the warning
-            // appears only when m is true, and the flag is then set. Either way, d is true after
-            // the call.
-            if (d)
+            // appears only when showWarning is true, and the flag is then set. Either way,
+            // confirmed is true after the call.
+            if (confirmed)
             {
                 return;
             }
-            if (m)
+            if (showWarning)
             {
                 MessageBox.Show(msg.fmMain_message114, msg.fmMain_message05, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            d = true;
+            confirmed = true;
         }
 #endregion
 
@@ -846,11 +846,11 @@ namespace SOLTEBEX
         /// <summary>
         /// clear the measurement objects of the frame
         /// </summary>
-        /// <param name="d">scale</param>
-        /// <param name="m">session</param>
+        /// <param name="scale">scale</param>
+        /// <param name="session">session</param>
         /// <returns>always true</returns>
         /// <remarks></remarks>
-        private bool resetSessionObjects(ScScale d, ScSession m)
+        private bool resetSessionObjects(ScScale scale, ScSession session)
         {
             //no session objects
             gFrame.sc_meas = null;
@@ -862,12 +862,12 @@ namespace SOLTEBEX
         /// <summary>
         /// send scale settings, opening the port for the transfer if it is closed
         /// </summary>
-        /// <param name="d">scale</param>
-        /// <param name="m">session</param>
-        /// <param name="n">value</param>
+        /// <param name="scale">scale</param>
+        /// <param name="session">session</param>
+        /// <param name="value">value</param>
         /// <returns></returns>
         /// <remarks></remarks>
-        private bool setScaleViaPort(ScScale d, ScSession m, string n)
+        private bool setScaleViaPort(ScScale scale, ScSession session, string value)
         {
             // Without a port object nothing is sent, and the result is false, as if setScale
             // had failed.
@@ -886,7 +886,7 @@ namespace SOLTEBEX
                 Application.DoEvents();
                 // The return value is whatever setScale reports. Opening or closing the port
                 // does not change it.
-                _retVal = d.setScale(m, n);
+                _retVal = scale.setScale(session, value);
                 // The wait of 300 passed through expandTime comes after setScale and before
                 // the port closes, so the command is not cut off by the close.
                 Delay(300.expandTime());
@@ -898,7 +898,7 @@ namespace SOLTEBEX
             }
             else
             {
-                _retVal = d.setScale(m, n);
+                _retVal = scale.setScale(session, value);
             }
             return _retVal;
         }
@@ -1291,9 +1291,9 @@ namespace SOLTEBEX
         /// <summary>
         /// select device with entrpy file transfer default
         /// </summary>
-        /// <param name="d">device Ps (defatult)</param>
+        /// <param name="device">device Ps (defatult)</param>
         /// <remarks></remarks>
-        private void selectDefaultDevice(ScScale d)
+        private void selectDefaultDevice(ScScale device)
         {
             //remove auto-device-selection while change to device model selection
         }
