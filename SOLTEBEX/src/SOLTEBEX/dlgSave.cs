@@ -27,16 +27,16 @@ namespace SOLTEBEX {
 
 		#region constructor
 		/// <summary>
-		/// s and d set the initial check states, so the dialog opens showing the caller's current
-		/// choice for settings and data.
+		/// saveSettings and saveData set the initial check states, so the dialog opens showing the
+		/// caller's current choice for settings and data.
 		/// </summary>
-		public dlgSave(bool s, bool d) {
+		public dlgSave(bool saveSettings, bool saveData) {
 			//
 			// The InitializeComponent() call is required for Windows Forms designer support.
 			//
 			InitializeComponent();
-		    cb_Settings.Checked = s;
-            cb_Data.Checked = d;
+		    cb_Settings.Checked = saveSettings;
+            cb_Data.Checked = saveData;
 		}
 
 		public override string getLocalResourceString (string s, string sLocation)
